@@ -1,0 +1,39 @@
+using UnityEngine;
+using System;
+
+public class OfflineMgr : MonoBehaviour
+{
+    /// <summary>
+    /// Only the pause side writes the timestamp, so offline time is measured from the last time the
+    /// app went to the background.
+    /// </summary>
+    void OnApplicationPause(bool pause)
+    {
+        if (pause)  //退出
+        {
+            // ToBinary keeps the DateTime kind, so FromBinary below restores the same value from
+            // the stored string.
+            string cache = UnbiasedTime.Ins.Now().ToBinary().ToString();
+            PlayerPrefs.SetString("lastOffline", cache);
+        }
+    }
+
+    void OnApplicationQuit()
+    {
+
+    }
+
+    //获取离线时间
+    public double GetOfflineTime()  //获得秒数
+    {
+        // With no stored key the default "0" becomes DateTime.MinValue, so a first run yields a
+        // huge elapsed time; a non-numeric string throws FormatException.
+        long tmp = Convert.ToInt64(PlayerPrefs.GetString("lastOffline", "0"));
+
+        var offlineTime = DateTime.FromBinary(tmp);
+
+        var now = UnbiasedTime.Ins.Now();  //当前时间 
+
+        return (now - offlineTime).TotalSeconds;
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Rewrites the clock label every frame using local time.
+/// </summary>
+public class TimeManager : MonoBehaviour
+{
+    public Text timeText;
+    void Update()
+    {
+        DateTime dateTime = System.DateTime.Now.ToLocalTime();
+        timeText.text = dateTime.ToString("yyyy-MM-dd HH:mm:ss");//2020-09-16 10:57:13
+    }
+}
