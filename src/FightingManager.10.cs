@@ -392,6 +392,43 @@ public partial class FightingManager : MonoBehaviour
             smallMessage.SetActive(true);
         }
     }
+    //向8级门派师傅赠礼
+    public void GetM8num()
+    {
+        //获取赠礼的师傅序号
+        for (int i = 0; i < menpaiSkills_8.transform.childCount; i++)
+        {
+            if (EventSystem.current.currentSelectedGameObject == menpaiSkills_8.transform.GetChild(i).GetChild(7).gameObject)
+            {
+                m8_gN = i;
+            }
+        }
+        //赠礼：装备等级8级及以上，强化+7以上，品质卓越以上的装备一套，8级门派的标记从passIt[9]开始
+        if (FindGiftsAndClear(7, 7, 2))
+        {
+            playerData.passIt[9 + m8_gN] = true;
+            menpaiSkills_8.transform.GetChild(m8_gN).GetChild(7).GetChild(0).GetComponent<Text>().text = "<color=red>已赠</color>";
+            smallMessage.transform.GetChild(0).GetComponent<Text>().text = "礼物我收下了，\n你可以来学习武学了！";
+            smallMessage.SetActive(true);
+        }
+        else
+        {
+            smallMessage.transform.GetChild(0).GetComponent<Text>().text = "需赠予装备等级8级及以上，\n强化+7以上，品质卓越以上的装备一套";
+            smallMessage.SetActive(true);
+        }
+    }
+    //同一门派只能修炼一组功法（三个一组），已修炼本门其他组的功法则不能学习
+    public bool CouldLearnTheSkill(Skill skill)
+    {
+        for (int i = 0; i < cunSkills.Count; i++)
+        {
+            if (cunSkills[i].menpai == skill.menpai && cunSkills[i].id / 3 != skill.id / 3)
+            {
+                return false;
+            }
+        }
+        return true;
+    }
     //-------------------------通用技能函数-------------------
     public void ShowTheSkill(int i)
     {

@@ -486,6 +486,28 @@ public partial class FightingManager : MonoBehaviour
             isTmAtkSkill = false;
         }
     }
+    //获取所穿装备的属性加成，数值与装备栏显示的相同
+    public void GetProOfEquips()
+    {
+        proNumsOfEquips.Clear();
+        for (int i = 0; i < 26; i++)
+        {
+            proNumsOfEquips.Add(0);
+        }
+        for (int i = 0; i < playerData.equips.Length; i++)
+        {
+            if (playerData.equips[i] != null)
+            {
+                proNumsOfEquips[playerData.equips[i].itemProKind] += Mathf.Floor(playerData.equips[i].itemProNum * (1 + GetQhUp(playerData.equipsQh[i]) + playerData.equipsGrade[i] * 0.25f));
+            }
+        }
+    }
+    //五行属性加持，尚无五行对应的属性表，不加任何属性
+    public void WuxingPro()
+    {
+        wuxingProKinds.Clear();
+        wuxingProNums.Clear();
+    }
     /// <summary>
     /// Table of bonus fractions by level: 1–6 give level*0.1, then 7→0.75, 8→0.9, 9→1.1, 10→1.5.
     /// Levels of 0 or less, and above 10, return 0.

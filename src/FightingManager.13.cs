@@ -216,6 +216,37 @@ public partial class FightingManager : MonoBehaviour
         }
     }
 
+    public void PutOnEquipOnClick()
+    {
+        //穿上在装备背包中选中的装备（EquipGridOnClick），装备栏序号为装备种类0-5
+        if (bagName == "equipBag")
+        {
+            int s = playerData.bagEquips[l].itemKind;
+            //该装备栏已有装备，先卸回背包（添加在背包末尾，不影响序号l）
+            if (playerData.equips[s] != null)
+            {
+                playerData.bagEquips.Add(playerData.equips[s]);
+                playerData.bagEquipsGrade.Add(playerData.equipsGrade[s]);
+                playerData.bagEquipsQh.Add(playerData.equipsQh[s]);
+                playerData.bagEquipsWuxing.Add(playerData.equipsWuxing[s]);
+            }
+            //穿上装备
+            playerData.equips[s] = playerData.bagEquips[l];
+            playerData.equipsGrade[s] = playerData.bagEquipsGrade[l];
+            playerData.equipsQh[s] = playerData.bagEquipsQh[l];
+            playerData.equipsWuxing[s] = playerData.bagEquipsWuxing[l];
+            playerData.bagEquips.RemoveAt(l);
+            playerData.bagEquipsGrade.RemoveAt(l);
+            playerData.bagEquipsQh.RemoveAt(l);
+            playerData.bagEquipsWuxing.RemoveAt(l);
+
+            RefreshBag();
+
+            //刷新装备栏和属性
+            GetEquipsInData();
+        }
+    }
+
     public void TakeOffEquipOnClick()
     {
         // The label text "无" is the marker for an empty slot. Any other label text is treated as
@@ -306,6 +337,43 @@ public partial class FightingManager : MonoBehaviour
             equipShow.transform.GetChild(0).GetChild(0).GetChild(0).GetChild(0).GetComponent<Text>().text =
                 "<color=white>" + "此装备栏没有装备，到背包选一个装备上吧！" + "</color>";
         }
+    }
+
+    //从储存的数据中获取装备，显示到装备栏，空栏显示“无”，并刷新属性
+    public void GetEquipsInData()
+    {
+        for (int i = 0; i < 6; i++)
+        {
+            if (playerData.equips[i] != null)
+            {
+                equipsShow.transform.GetChild(i).GetChild(0).GetComponent<Text>().text = playerData.equips[i].itemName + " +" + playerData.equipsQh[i].ToString();
+                switch (playerData.equipsGrade[i])       //0灰(白)  1蓝  2绿  3黄  4红
+                {
+                    case 0:
+                        equipsShow.transform.GetChild(i).GetChild(0).GetComponent<Text>().color = Color.white;
+                        break;
+                    case 1:
+                        equipsShow.transform.GetChild(i).GetChild(0).GetComponent<Text>().color = Color.blue;
+                        break;
+                    case 2:
+                        equipsShow.transform.GetChild(i).GetChild(0).GetComponent<Text>().color = Color.green;
+                        break;
+                    case 3:
+                        equipsShow.transform.GetChild(i).GetChild(0).GetComponent<Text>().color = Color.yellow;
+                        break;
+                    case 4:
+                        equipsShow.transform.GetChild(i).GetChild(0).GetComponent<Text>().color = Color.red;
+                        break;
+                }
+            }
+            else
+            {
+                equipsShow.transform.GetChild(i).GetChild(0).GetComponent<Text>().text = "无";
+                equipsShow.transform.GetChild(i).GetChild(0).GetComponent<Text>().color = Color.white;
+            }
+        }
+        //刷新属性
+        AllPros();
     }
 
     public void AddItemToBag(Item item)

@@ -197,6 +197,22 @@ public partial class FightingManager : MonoBehaviour {
             showMakeResult.transform.GetChild(0).GetComponent<Text>().text = "强化已到最高级，无法继续强化！！！";
         }
     }
+
+    //显示可强化的装备，空栏显示“无”
+    public void ShowEquipsToUp()
+    {
+        for (int i = 0; i < 5; i++)
+        {
+            if (playerData.equips[i] != null)
+            {
+                choseEquipToUp.transform.GetChild(i).GetChild(0).GetComponent<Text>().text = playerData.equips[i].itemName + " +" + playerData.equipsQh[i].ToString();
+            }
+            else
+            {
+                choseEquipToUp.transform.GetChild(i).GetChild(0).GetComponent<Text>().text = "无";
+            }
+        }
+    }
     
     //显示平常制作丹药所拥有的钱数和金子数
     public void ShowMoneyAndGoldAmountInMakeDanyao()
@@ -542,6 +558,46 @@ public partial class FightingManager : MonoBehaviour {
         {
             haveMenpaiMessage.SetActive(true);
         }
+    }
+
+    //找出背包中一套符合要求的装备（武器、头盔、铠甲、鞋子、饰品各一件），找齐则从背包中清除
+    public bool FindGiftsAndClear(int level, int qh, int grade)
+    {
+        return FindGiftsAndClear(level, qh, grade, -1);
+    }
+    //wuxing为-1时不要求五行
+    public bool FindGiftsAndClear(int level, int qh, int grade, int wuxing)
+    {
+        int[] ids = new int[5] { -1, -1, -1, -1, -1 };
+        for (int i = 0; i < playerData.bagEquips.Count; i++)
+        {
+            int kind = playerData.bagEquips[i].itemKind;
+            //每种取第一件符合的装备
+            if (kind < 5 && ids[kind] == -1
+                && playerData.bagEquips[i].itemLevel > level && playerData.bagEquipsQh[i] > qh
+                && playerData.bagEquipsGrade[i] > grade
+                && (wuxing == -1 || playerData.bagEquipsWuxing[i] == wuxing))
+            {
+                ids[kind] = i;
+            }
+        }
+        for (int i = 0; i < 5; i++)
+        {
+            if (ids[i] == -1)
+            {
+                return false;
+            }
+        }
+        //从后往前删除，前面的序号不变
+        Array.Sort(ids);
+        for (int i = 4; i >= 0; i--)
+        {
+            playerData.bagEquips.RemoveAt(ids[i]);
+            playerData.bagEquipsGrade.RemoveAt(ids[i]);
+            playerData.bagEquipsQh.RemoveAt(ids[i]);
+            playerData.bagEquipsWuxing.RemoveAt(ids[i]);
+        }
+        return true;
     }
 
     public void ToTest()

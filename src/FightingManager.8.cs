@@ -368,4 +368,127 @@ public partial class FightingManager : MonoBehaviour
         }
 
     }
+    //学习功法6
+    public void LearnTheSkill_6()
+    {
+        int theIndex = 0;
+        //找到所选功法位置
+        for (int i = 0; i < menpaiSkills_6.transform.childCount; i++)
+        {
+            if (menpaiSkills_6.transform.GetChild(i).GetChild(5).gameObject == UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject)
+            {
+                theIndex = int.Parse(menpaiSkills_6.transform.GetChild(i).GetChild(6).GetComponent<Text>().text);
+            }
+        }
+        //收集已学功法的id
+        List<int> theSkillsIds = new List<int>();
+        for (int i = 0; i < cunSkills.Count; i++)
+        {
+            theSkillsIds.Add(cunSkills[i].id);
+        }
+        //计算能否学习
+        bool isCanLearnTheSkill = false;
+        if (theIndex % 3 == 0)//每组第一个功法无需前置功法
+        {
+            isCanLearnTheSkill = true;
+        }
+        else if (theSkillsIds.Contains(theIndex - 1) && cunSkills[theSkillsIds.IndexOf(theIndex - 1)].level > 38)
+        {
+            isCanLearnTheSkill = true;
+        }
+        Skill theSkill = null;//学习或提升成功的功法
+        if (theSkillsIds.Contains(theIndex))//如果已经拥有此技能
+        {
+            Skill cunSkill = cunSkills[theSkillsIds.IndexOf(theIndex)];
+            if (cunSkill.level < 40)//如果等级小于40，可以学习
+            {
+                if (playerData.exp >= cunSkill.exp)//如果经验值大于该内功的学习所需经验值
+                {
+                    if (cunSkill.level == 39)//如果是飞仙修炼
+                    {
+                        int theJiuAmount = 0;
+                        for (int i = 0; i < playerData.bagItems.Count; i++)
+                        {
+                            if (playerData.bagItems[i].itemName == "千血酒")
+                            {
+                                theJiuAmount = playerData.bagItemsAmounts[i];
+                                break;
+                            }
+                        }
+                        if (theJiuAmount >= cunSkill.qxjN)
+                        {
+                            ReduceItemInBag(allItems.items[70], cunSkill.qxjN);
+                            theSkill = cunSkill;
+                        }
+                        else
+                        {
+                            menpaiSkills_6.transform.parent.parent.parent.GetChild(1).GetChild(0).GetComponent<Text>().text = "修炼飞仙所需千血酒数量为【" + cunSkill.qxjN.ToString() + "】个，数量不足，无法学习！";
+                            menpaiSkills_6.transform.parent.parent.parent.GetChild(1).gameObject.SetActive(true);
+                        }
+                    }
+                    else
+                    {
+                        theSkill = cunSkill;
+                    }
+                    //消耗历练，提升一级
+                    if (theSkill != null)
+                    {
+                        playerData.exp = playerData.exp - cunSkill.exp;
+                        cunSkill.level++;
+                        cunSkill.UpBySkill(cunSkill.level);
+                    }
+                }
+                else
+                {
+                    menpaiSkills_6.transform.parent.parent.parent.GetChild(1).GetChild(0).GetComponent<Text>().text = "修炼所需消耗品不足，无法学习！";
+                    menpaiSkills_6.transform.parent.parent.parent.GetChild(1).gameObject.SetActive(true);
+                }
+            }
+            else
+            {
+                menpaiSkills_6.transform.parent.parent.parent.GetChild(2).gameObject.SetActive(true);
+            }
+        }
+        else//尚未拥有此技能，学习并消耗历练
+        {
+            if (playerData.exp >= allSkills.skills[theIndex].exp)//如果经验值大于该内功的学习所需经验值
+            {
+                if (isCanLearnTheSkill)
+                {
+                    theSkill = allSkills.skills[theIndex];
+                    theSkill.level = 0;
+                    theSkill.isUse = false;
+                    theSkill.UpBySkill(0);
+                    cunSkills.Add(theSkill);
+                    playerData.exp = playerData.exp - theSkill.exp;
+                }
+                else
+                {
+                    menpaiSkills_6.transform.parent.parent.parent.GetChild(1).GetChild(0).GetComponent<Text>().text = "前置技能尚未修炼到接近飞仙，无法学习！";
+                    menpaiSkills_6.transform.parent.parent.parent.GetChild(1).gameObject.SetActive(true);
+                }
+            }
+            else
+            {
+                menpaiSkills_6.transform.parent.parent.parent.GetChild(1).GetChild(0).GetComponent<Text>().text = "修炼所需消耗品不足，无法学习！";
+                menpaiSkills_6.transform.parent.parent.parent.GetChild(1).gameObject.SetActive(true);
+            }
+        }
+        //显示该功法，位置为id - 57
+        if (theSkill != null)
+        {
+            menpaiSkills_6.transform.GetChild(theIndex - 57).GetChild(1).GetComponent<Text>().text = "当前等级：" + theSkill.level.ToString();
+            menpaiSkills_6.transform.GetChild(theIndex - 57).GetChild(2).GetComponent<Text>().text = "境界：" + theSkill.bigLevel;
+            menpaiSkills_6.transform.GetChild(theIndex - 57).GetChild(3).GetComponent<Text>().text = "升级所需历练：" + theSkill.exp;
+            menpaiSkills_6.transform.GetChild(theIndex - 57).GetChild(4).GetComponent<Text>().text = theSkill.infor;
+            for (int i = 0; i < theSkill.skillProKinds.Count; i++)
+            {
+                menpaiSkills_6.transform.GetChild(theIndex - 57).GetChild(4).GetComponent<Text>().text = menpaiSkills_6.transform.GetChild(theIndex - 57).GetChild(4).GetComponent<Text>().text + "【" + proNames[theSkill.skillProKinds[i]] + "】:    +" + theSkill.skillProNums[i].ToString() + "\n";
+            }
+        }
+        //刷新历练显示
+        menpaiSkills_6.transform.parent.parent.parent.parent.GetChild(2).GetChild(0).GetComponent<Text>().text = "当前历练：" + playerData.exp.ToString();
+        playertext.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
+        playertext.transform.GetChild(3).GetComponent<Slider>().value = (float)playerData.exp / levelUpExp;
+    }
 }

@@ -319,4 +319,29 @@ public partial class FightingManager : MonoBehaviour
             smallMessage.SetActive(true);
         }
     }
+    //向7级门派师傅赠礼
+    public void GetM7num()
+    {
+        //获取赠礼的师傅序号
+        for (int i = 0; i < menpaiSkills_7.transform.childCount; i++)
+        {
+            if (EventSystem.current.currentSelectedGameObject == menpaiSkills_7.transform.GetChild(i).GetChild(7).gameObject)
+            {
+                m7_gN = i;
+            }
+        }
+        //赠礼：装备等级7级及以上，强化+7以上，品质卓越以上的装备一套
+        if (FindGiftsAndClear(6, 7, 2))
+        {
+            playerData.passIt[m7_gN] = true;
+            menpaiSkills_7.transform.GetChild(m7_gN).GetChild(7).GetChild(0).GetComponent<Text>().text = "<color=red>已赠</color>";
+            smallMessage.transform.GetChild(0).GetComponent<Text>().text = "礼物我收下了，\n你可以来学习武学了！";
+            smallMessage.SetActive(true);
+        }
+        else
+        {
+            smallMessage.transform.GetChild(0).GetComponent<Text>().text = "需赠予装备等级7级及以上，\n强化+7以上，品质卓越以上的装备一套";
+            smallMessage.SetActive(true);
+        }
+    }
 }

@@ -4,6 +4,7 @@ using UnityEngine.UI;
 public class logingame : MonoBehaviour {
 
 	void Start () {
+        GetComponent<Button>().onClick.AddListener(OnClick);
     }
 
     void OnClick()
