@@ -120,7 +120,8 @@ public class Host
                 break;
             case "active":
                 Need(args, 1);
-                Console.WriteLine(Format(Resolve(args[0]).activeInHierarchy));
+                if (args.Length > 1) Resolve(args[0]).SetActive(args[1] == "true");
+                else Console.WriteLine(Format(Resolve(args[0]).activeInHierarchy));
                 break;
             case "get":
                 Need(args, 2);
