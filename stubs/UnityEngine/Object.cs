@@ -300,6 +300,10 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
+        public static T CreateInstance<T>() where T : ScriptableObject
+        {
+            return Activator.CreateInstance<T>();
+        }
     }
 
     public class UnityException : Exception
