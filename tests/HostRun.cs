@@ -29,11 +29,12 @@ static class HostRun
     }
 
     /// <summary>
-    /// persistent: the save folder (a new empty one when null); seed fixes Random.Range.
+    /// persistent: the save folder (a new empty one when null); seed fixes Random.Range; data: the
+    /// Assets folder (the checkout's when null).
     /// </summary>
-    public static string Run(string script, string persistent = null, int seed = 1)
+    public static string Run(string script, string persistent = null, int seed = 1, string data = null)
     {
-        Environment.SetEnvironmentVariable("UNITY_DATA_PATH", Path.Combine(Root, "Assets"));
+        Environment.SetEnvironmentVariable("UNITY_DATA_PATH", data ?? Path.Combine(Root, "Assets"));
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", persistent ?? NewFolder());
         TextWriter console = Console.Out;
         var output = new StringWriter();
