@@ -106,7 +106,8 @@ public partial class FightingManager : MonoBehaviour {
 
     /// <summary>
     /// Relies on equipUpNum, upR, upCost, upCailiaoNum and it as last set by ReadyToUpEquip, so
-    /// that panel must have been opened for this slot first. None of them is recomputed here.
+    /// that panel must have been opened for this slot first; after an attempt they are worked out
+    /// again for the new level.
     /// </summary>
     public void UpItNow()
     {
@@ -185,6 +186,7 @@ public partial class FightingManager : MonoBehaviour {
                 playerData.dzExp += exp;
                 showDzExp.text = "打造经验值：" + playerData.dzExp.ToString();
                 showDzExp1.text = "打造经验值：" + playerData.dzExp.ToString();
+                ReadyToUpEquip();
             }
             else
             {

@@ -570,14 +570,14 @@ public partial class FightingManager : MonoBehaviour
             showDzExp.text = "打造经验值：" + playerData.dzExp.ToString();
             showDzExp1.text = "打造经验值：" + playerData.dzExp.ToString();
 
-            // Stacks onto an existing slot if there is one; otherwise a new slot is appended. The
-            // amount and item are added to the two parallel lists together so the indices stay
-            // aligned.
+            // Stacks onto an existing slot if there is one; otherwise a new slot is appended when
+            // any batch succeeded. The amount and item are added to the two parallel lists together
+            // so the indices stay aligned.
             if (haveItem1)
             {
                 playerData.bagItemsAmounts[itemMakeId] += j;
             }
-            else
+            else if (j > 0)
             {
                 playerData.bagItemsAmounts.Add(j);
                 playerData.bagItems.Add(itemMake);
