@@ -109,9 +109,10 @@ public class Host
                 else Console.WriteLine(GetText(labelled));
                 break;
             case "value":
-                Need(args, 2);
+                Need(args, 1);
                 GameObject valued = Resolve(args[0]);
-                if (valued.HasComponent(typeof(Dropdown))) valued.GetComponent<Dropdown>().value = (int)Number(args[1]);
+                if (args.Length < 2) Console.WriteLine(Format(valued.HasComponent(typeof(Dropdown)) ? valued.GetComponent<Dropdown>().value : valued.GetComponent<Slider>().value));
+                else if (valued.HasComponent(typeof(Dropdown))) valued.GetComponent<Dropdown>().value = (int)Number(args[1]);
                 else valued.GetComponent<Slider>().value = Number(args[1]);
                 break;
             case "show":
@@ -238,6 +239,8 @@ public class Host
             if (obj == null) throw new HostError("null before " + name);
             if (obj is IList list && int.TryParse(name, out int i))
             {
+                // A list of objects the scene would fill is made on demand, as children are.
+                while (obj is List<GameObject> objects && objects.Count <= i) objects.Add(new GameObject("Element " + objects.Count));
                 if (i < 0 || i >= list.Count) throw new HostError("no index " + name);
                 obj = list[i];
                 continue;
