@@ -384,7 +384,7 @@ public partial class FightingManager : MonoBehaviour
             // Experience readout on the player panel in the form "current/needed for next player
             // level".
             playertext.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
-            playertext.transform.GetChild(3).GetComponent<Slider>().value = (float)((playerData.exp) / levelUpExp);
+            playertext.transform.GetChild(3).GetComponent<Slider>().value = (float)playerData.exp / levelUpExp;
         }
         else
         {
