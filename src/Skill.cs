@@ -485,9 +485,7 @@ public class Skill : ScriptableObject {
 			if (level == 40) {
 				dzExp = 0;
 			} else if (level == 39) {
-				// At level 39 this writes exp rather than dzExp, so dzExp keeps its previous value
-				// at that level.
-				exp = n * 32;
+				dzExp = n * 32;
 				// Integer division: n = 100 gives 1, and n = 400 gives 4.
 				qxjN = n / 100;
 			} else if (level > 29) {
@@ -522,7 +520,7 @@ public class Skill : ScriptableObject {
 			if (level == 40) {
 				dzExp = 0;
 			} else if (level == 39) {
-				exp = n * 32;
+				dzExp = n * 32;
 				qxjN = n / 100;
 			} else if (level > 29) {
 				dzExp = n * 8;
@@ -555,7 +553,7 @@ public class Skill : ScriptableObject {
 			if (level == 40) {
 				dzExp = 0;
 			} else if (level == 39) {
-				exp = n * 32;
+				dzExp = n * 32;
 				qxjN = n / 100;
 			} else if (level > 29) {
 				dzExp = n * 8;

@@ -150,7 +150,7 @@ public class SectTests
     }
 
     [Theory]
-    [InlineData(0, 9, 1801, 1)]
+    [InlineData(0, 9, 4201, 1)]
     [InlineData(1, 0, 42001, 1)]
     [InlineData(2, 12, 84001, 2)]
     [InlineData(3, 24, 166001, 4)]
