@@ -857,6 +857,8 @@ public partial class FightingManager : MonoBehaviour
 
     public void LeaveJy()
     {
+        // A pending next fight would find no trial to build.
+        CancelInvoke("RefreshJyEnemy");
         isWxzt = false;
         isJbg = false;
         isMrx = false;

@@ -476,11 +476,12 @@ public partial class FightingManager : MonoBehaviour
                 else
                 {
                     // All three parallel lists lose the same index together so the remaining
-                    // puppets stay aligned. Only an unfielded puppet reaches here, so no fielded
-                    // index shifts.
+                    // puppets stay aligned. Only an unfielded puppet reaches here, but one before
+                    // the fielded puppet shifts its index, so onIndex follows it.
                     playerData.kindsKl.RemoveAt(nn);
                     playerData.levelsKl.RemoveAt(nn);
                     playerData.isOn.RemoveAt(nn);
+                    if (nn < onIndex) onIndex--;
                     smallMessage.transform.GetChild(0).GetComponent<Text>().text = "该傀儡已经丢弃！\n再也无法找回！";
                     smallMessage.SetActive(true);
                 }
