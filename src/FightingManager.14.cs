@@ -463,7 +463,13 @@ public partial class FightingManager : MonoBehaviour
     /// </summary>
     public void BuyIt()
     {
-        if (jsN == 1 && playerData.money >= buyPrice)
+        // The confirm panel stays open after a purchase, so a slot already marked 已售 is refused here.
+        if ((jsN == 1 && shops.transform.GetChild(0).GetChild(2).GetChild(n1).GetChild(0).GetComponent<Text>().text == "已售")
+            || (jsN == 2 && shops.transform.GetChild(1).GetChild(2).GetChild(n2).GetChild(0).GetComponent<Text>().text == "已售"))
+        {
+            print("已售完");
+        }
+        else if (jsN == 1 && playerData.money >= buyPrice)
         {
             playerData.money -= buyPrice;
             RefreshMoneyInShop();
