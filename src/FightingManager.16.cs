@@ -145,9 +145,9 @@ public partial class FightingManager : MonoBehaviour
         if (playerData.exp > levelUpExp && levelUpReady)
         {
             playerData.level += 1;
-            // Carries experience into the next level. For example, exp 9000, levelUpExp 8000 and
-            // enemysExp 500 give 500 - 8000 + 9000 = 1500.
-            playerData.exp = enemysExp - levelUpExp + playerData.exp;       // 赋值历练值
+            // Carries the experience above the threshold into the next level. For example, exp
+            // 9000 and levelUpExp 8000 give 1000.
+            playerData.exp = playerData.exp - levelUpExp;       // 赋值历练值
             // The next threshold is 2000 * 4^level. At new level 2 that is 2000 * 16 = 32000, and
             // at level 8 it is about 131 million, which still fits in an int.
             levelUpExp = 2000;
