@@ -893,8 +893,8 @@ public partial class FightingManager : MonoBehaviour
 
                 #endregion
 
-                // Once the hero's hp is below 0, no later enemy acts this tick.
-                if (playerData.hp < 0)
+                // Once the hero's hp is 0 or below, no later enemy acts this tick.
+                if (playerData.hp <= 0)
                 {
                     break;
                 }
