@@ -108,6 +108,10 @@ public class Host
                 if (args.Length > 1) SetText(labelled, args[1]);
                 else Console.WriteLine(GetText(labelled));
                 break;
+            case "input":
+                Need(args, 2);
+                Resolve(args[0]).GetComponent<InputField>().text = args[1];
+                break;
             case "value":
                 Need(args, 1);
                 GameObject valued = Resolve(args[0]);

@@ -143,8 +143,7 @@ public class HeroTests
     [Fact]
     public void RenameTakesTheInputFieldText()
     {
-        // The first click makes the name field the scene would hold; then the name is typed in it.
-        Assert.Equal("阿飞\n阿飞【江湖小白】\n", HostRun.Run(Start + "click FightingManager.bInPutPname\ntext FightingManager.bInPutPname/.. 阿飞\n"
+        Assert.Equal("阿飞\n阿飞【江湖小白】\n", HostRun.Run(Start + "input FightingManager.bInPutPname/.. 阿飞\n"
             + "click FightingManager.bInPutPname\ntext FightingManager.bInPutPname/../../0\ntext FightingManager.playertext/6\n"));
     }
 
@@ -241,12 +240,10 @@ public class HeroTests
     {
         string output = HostRun.Run("add FightingManager\nactive FightingManager.canNotPlay false\nactive FightingManager.canNotPlay/2 false\n"
             + "frames 1\ntext FightingManager.showOutGet/0\nactive FightingManager.canNotPlay\n"
-            // The first try, with the field empty, makes the field the scene would hold.
-            + "call FightingManager Iamsorry\nactive FightingManager.canNotPlay/2\nactive FightingManager.canNotPlay/2 false\n"
-            + "text FightingManager.canNotPlay/1 sorry\ncall FightingManager Iamsorry\nactive FightingManager.canNotPlay/2\nactive FightingManager.canNotPlay\n"
-            + "text FightingManager.canNotPlay/1 110119120jiujiuwoba\ncall FightingManager Iamsorry\nactive FightingManager.canNotPlay\n"
+            + "input FightingManager.canNotPlay/1 sorry\ncall FightingManager Iamsorry\nactive FightingManager.canNotPlay/2\nactive FightingManager.canNotPlay\n"
+            + "input FightingManager.canNotPlay/1 110119120jiujiuwoba\ncall FightingManager Iamsorry\nactive FightingManager.canNotPlay\n"
             + "get FightingManager playerData.changeTimeNum\n", Saved("\"getinTimes\":[1797000000,1796000000]," + Bare));
-        Assert.Equal("===检测到作弊行为===\n\n\n【永夜即将来临】\n【Dark Forever】\ntrue\ntrue\ntrue\ntrue\nfalse\n0\n", output);
+        Assert.Equal("===检测到作弊行为===\n\n\n【永夜即将来临】\n【Dark Forever】\ntrue\ntrue\ntrue\nfalse\n0\n", output);
     }
 
     [Fact]
