@@ -19,21 +19,7 @@ public class BagTests
     const string Bag = "call FightingManager RefreshBag\nframes 1\n";
     const string Blue = "{\"r\":0.0,\"g\":0.0,\"b\":1.0,\"a\":1.0}", Green = "{\"r\":0.0,\"g\":1.0,\"b\":0.0,\"a\":1.0}", Red = "{\"r\":1.0,\"g\":0.0,\"b\":0.0,\"a\":1.0}";
 
-    /// <summary>
-    /// A save folder whose hero has the given fields, over the lists the game screen needs non-null.
-    /// </summary>
-    static string Hero(string fields)
-    {
-        JsonObject save = JsonNode.Parse("{\"skills\":[],\"passIt\":[],\"getinTimes\":[],\"ProNums\":[],\"isOn\":[],"
-            + "\"equips\":[null,null,null,null,null,null,null],\"equipsQh\":[0,0,0,0,0,0,0],\"equipsGrade\":[0,0,0,0,0,0,0],\"equipsWuxing\":[0,0,0,0,0,0,0],"
-            + "\"bagItems\":[],\"bagItemsAmounts\":[],\"bagEquips\":[],\"bagEquipsGrade\":[],\"bagEquipsQh\":[],\"bagEquipsWuxing\":[],"
-            + "\"ckEquips\":[],\"ckEquipsGrade\":[],\"ckEquipsQh\":[],\"ckEquipsWuxing\":[]}").AsObject();
-        foreach (var field in JsonNode.Parse("{" + fields + "}").AsObject()) save[field.Key] = field.Value?.DeepClone();
-        string folder = HostRun.NewFolder();
-        Directory.CreateDirectory(Path.Combine(folder, "game_SaveData"));
-        File.WriteAllText(Path.Combine(folder, "game_SaveData", "data.txt"), save.ToJsonString());
-        return folder;
-    }
+    static string Hero(string fields) => HostRun.Hero(fields);
 
     /// <summary>
     /// The command printing the colour of the first label of a grid the bag made.

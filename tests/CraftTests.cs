@@ -1,6 +1,3 @@
-using System.IO;
-using System.Linq;
-using System.Text.Json.Nodes;
 using Xunit;
 
 /// <summary>
@@ -13,26 +10,7 @@ public class CraftTests
     const string IronOre = "{\"itemName\":\"精铁矿\",\"itemKind\":7,\"itemLevel\":2,\"itemPrice\":20}";
     const string Stick = "{\"itemName\":\"木棍\",\"itemKind\":0,\"itemLevel\":1,\"itemPrice\":100}";
 
-    /// <summary>
-    /// A save folder whose hero has the given fields, over the lists the game screen needs non-null.
-    /// </summary>
-    static string Hero(string fields)
-    {
-        JsonObject save = JsonNode.Parse("{\"skills\":[],\"passIt\":[],\"getinTimes\":[],\"ProNums\":[],\"isOn\":[],"
-            + "\"equips\":[null,null,null,null,null,null,null],\"equipsQh\":[0,0,0,0,0,0,0],\"equipsGrade\":[0,0,0,0,0,0,0],"
-            + "\"bagItems\":[],\"bagItemsAmounts\":[],\"bagEquips\":[],\"bagEquipsGrade\":[],\"bagEquipsQh\":[],\"bagEquipsWuxing\":[]}").AsObject();
-        JsonObject own = JsonNode.Parse("{" + fields + "}").AsObject();
-        foreach (string key in own.Select(p => p.Key).ToList())
-        {
-            JsonNode value = own[key];
-            own.Remove(key);
-            save[key] = value;
-        }
-        string folder = HostRun.NewFolder();
-        Directory.CreateDirectory(Path.Combine(folder, "game_SaveData"));
-        File.WriteAllText(Path.Combine(folder, "game_SaveData", "data.txt"), save.ToJsonString());
-        return folder;
-    }
+    static string Hero(string fields) => HostRun.Hero(fields);
 
     const string Start = "add FightingManager\nframes 1\n";
     // The scene holds the message panels hidden.

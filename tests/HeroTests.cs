@@ -21,18 +21,7 @@ public class HeroTests
 
     static long Now => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
-    /// <summary>
-    /// A save folder whose hero 阿飞 has the given fields, besides the lists the game reads.
-    /// </summary>
-    static string Saved(string fields)
-    {
-        string folder = HostRun.NewFolder();
-        Directory.CreateDirectory(Path.Combine(folder, "game_SaveData"));
-        File.WriteAllText(Path.Combine(folder, "game_SaveData", "data.txt"), "{\"pname\":\"阿飞\",\"hitRange\":1,\"passIt\":[],\"getGifts\":[],"
-            + "\"getinTimes\":[],\"ProNums\":[],\"skills\":[],\"isOn\":[],\"bagItems\":[],\"bagItemsAmounts\":[],\"bagEquips\":[],"
-            + "\"bagEquipsGrade\":[],\"bagEquipsQh\":[],\"bagEquipsWuxing\":[],\"equipsQh\":[0,0,0,0,0,0,0]," + fields + "}");
-        return folder;
-    }
+    static string Saved(string fields) => HostRun.Hero("\"pname\":\"阿飞\",\"hitRange\":1", fields);
 
     static string SaveFile(string folder) => Path.Combine(folder, "game_SaveData", "data.txt");
 

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
 using UnityStandIn;
 using Xunit;
 
@@ -26,6 +28,29 @@ static class HostRun
         string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         return dir;
+    }
+
+    const string Lists = "{\"skills\":[],\"skillLevels\":[],\"skillUse\":[],\"passIt\":[],\"getGifts\":[],\"getinTimes\":[],"
+        + "\"ProNums\":[],\"isOn\":[],\"usedToHaveItems\":[],\"levelsKl\":[],\"kindsKl\":[],\"bagItems\":[],\"bagItemsAmounts\":[],\"bagEquips\":[],"
+        + "\"bagEquipsGrade\":[],\"bagEquipsQh\":[],\"bagEquipsWuxing\":[],\"ckEquips\":[],\"ckEquipsGrade\":[],\"ckEquipsQh\":[],"
+        + "\"ckEquipsWuxing\":[],\"equips\":[null,null,null,null,null,null,null],\"equipsQh\":[0,0,0,0,0,0,0],"
+        + "\"equipsGrade\":[0,0,0,0,0,0,0],\"equipsWuxing\":[0,0,0,0,0,0,0]}";
+
+    /// <summary>
+    /// A save folder whose hero has the given JSON fields (a later one wins), over the lists the game
+    /// reads non-null.
+    /// </summary>
+    public static string Hero(params string[] fields)
+    {
+        JsonObject save = JsonNode.Parse(Lists).AsObject();
+        foreach (string set in fields)
+        {
+            foreach (var field in JsonNode.Parse("{" + set + "}").AsObject().ToList()) save[field.Key] = field.Value?.DeepClone();
+        }
+        string folder = NewFolder();
+        Directory.CreateDirectory(Path.Combine(folder, "game_SaveData"));
+        File.WriteAllText(Path.Combine(folder, "game_SaveData", "data.txt"), save.ToJsonString());
+        return folder;
     }
 
     /// <summary>

@@ -30,14 +30,7 @@ public class LotteryTests
 
     static string Pick(char symbol) => Tap(6 + Symbols.IndexOf(symbol));
 
-    static string Saved(int money, int exp)
-    {
-        string folder = HostRun.NewFolder();
-        Directory.CreateDirectory(Path.Combine(folder, "game_SaveData"));
-        File.WriteAllText(Path.Combine(folder, "game_SaveData", "data.txt"), $"{{\"money\":{money},\"exp\":{exp},\"bagItems\":[],"
-            + "\"bagItemsAmounts\":[],\"bagEquips\":[],\"bagEquipsQh\":[],\"bagEquipsGrade\":[],\"bagEquipsWuxing\":[]}");
-        return folder;
-    }
+    static string Saved(int money, int exp) => HostRun.Hero($"\"money\":{money},\"exp\":{exp}");
 
     [Fact]
     public void OpeningShowsTheSavedMoneyAndExp()

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -17,23 +16,7 @@ public class SectTests
     static readonly string[] Answers = { "史诗", "武皇", "元楚", "金", "肖枫", "铁齿门", "丙", "丙", "丙", "不能",
         "心有灵犀一点通", "奔流到海不复回", "论语", "500500", "8", "祖冲之", "药王谷", "3", "鄂", "不愿意" };
 
-    /// <summary>
-    /// A save folder holding the hero: the given fields, plus the lists the game reads non-null.
-    /// </summary>
-    static string Hero(string fields)
-    {
-        var json = new List<string> { fields };
-        foreach (string list in new[] { "passIt", "getinTimes", "isOn", "skills", "skillLevels", "skillUse", "ProNums",
-            "bagItems", "bagItemsAmounts", "bagEquips", "bagEquipsQh", "bagEquipsGrade", "bagEquipsWuxing" })
-        {
-            if (!fields.Contains("\"" + list + "\"")) json.Add("\"" + list + "\":[]");
-        }
-        json.Add("\"equips\":[null,null,null,null,null,null,null]");
-        string folder = HostRun.NewFolder();
-        Directory.CreateDirectory(Path.Combine(folder, "game_SaveData"));
-        File.WriteAllText(Path.Combine(folder, "game_SaveData", "data.txt"), "{\"menpai\":\"无\"," + string.Join(",", json) + "}");
-        return folder;
-    }
+    static string Hero(string fields) => HostRun.Hero("\"menpai\":\"无\"", fields);
 
     /// <summary>
     /// Bag equipment: each piece is kind, level, upgrade, grade, element.

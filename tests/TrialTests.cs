@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -13,25 +12,10 @@ public class TrialTests
     const string Strong = "\"level\":9,\"hitRange\":1";
     const string Weak = "\"level\":0,\"hitRange\":1";
 
-    static readonly string[] Needed = {
-        "\"getinTimes\":[]", "\"passIt\":[]", "\"skills\":[]", "\"ProNums\":[]", "\"usedToHaveItems\":[]",
-        "\"bagItems\":[]", "\"bagItemsAmounts\":[]", "\"bagEquips\":[]", "\"bagEquipsQh\":[]", "\"bagEquipsGrade\":[]",
-        "\"bagEquipsWuxing\":[]", "\"equips\":[null,null,null,null,null,null,null]",
-        "\"levelsKl\":[]", "\"kindsKl\":[]", "\"isOn\":[]" };
-
     /// <summary>
-    /// A save folder: the given fields, the lists the code needs non-null, and a leave time of now
-    /// (so the day's attempts are not reset).
+    /// A leave time of now, so the day's attempts are not reset.
     /// </summary>
-    static string Save(string fields)
-    {
-        string dir = HostRun.NewFolder();
-        Directory.CreateDirectory(Path.Combine(dir, "game_SaveData"));
-        var all = new[] { "\"pname\":\"侠\"", fields, "\"leaveTimeSecond\":" + DateTimeOffset.UtcNow.ToUnixTimeSeconds() }
-            .Concat(Needed.Where(n => !fields.Contains(n.Substring(0, n.IndexOf(':')))));
-        File.WriteAllText(Path.Combine(dir, "game_SaveData", "data.txt"), "{" + string.Join(",", all) + "}");
-        return dir;
-    }
+    static string Save(string fields) => HostRun.Hero("\"pname\":\"侠\",\"leaveTimeSecond\":" + DateTimeOffset.UtcNow.ToUnixTimeSeconds(), fields);
 
     /// <summary>
     /// Five pieces (kinds 0-4) of the given level, +8 and of grade 3, as a puppet of kind 1-3 asks.
