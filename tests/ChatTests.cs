@@ -123,10 +123,10 @@ public class ChatTests : IDisposable
     [Fact]
     public void SpeakingTooOftenIsRefusedAndSwearingIsStarredAndMutes()
     {
-        string output = HostRun.Run(Start + Connect + "text TalkSystem.input 你好\ncall TalkSystem SendUserMessage\n"
-            + "text TalkSystem.input 再说\ncall TalkSystem SendUserMessage\nframes 400\n"
-            + "text TalkSystem.input 你妹，shit\ncall TalkSystem SendUserMessage\nframes 1\n"
-            + "text TalkSystem.input 好\ncall TalkSystem SendUserMessage\nframes 1\ntext TalkSystem.systext\ntext TalkSystem.usertext\n");
+        string output = HostRun.Run(Start + Connect + "input TalkSystem.input 你好\ncall TalkSystem SendUserMessage\n"
+            + "input TalkSystem.input 再说\ncall TalkSystem SendUserMessage\nframes 400\n"
+            + "input TalkSystem.input 你妹，shit\ncall TalkSystem SendUserMessage\nframes 1\n"
+            + "input TalkSystem.input 好\ncall TalkSystem SendUserMessage\nframes 1\ntext TalkSystem.systext\ntext TalkSystem.usertext\n");
         Assert.Contains("3 > 系统信息：你发言频率太高了！休息一会儿吧！\n4 > 系统信息：请注意你的用词！禁言400秒\n5 > 系统信息：你发言频率太高了！", output);
         Assert.Contains("3> <color=red>【GM】</color>说：<color=red>禁言倒计时4秒</color>\n4> <color=blue>【自己】</color>说：***，***\n"
             + "5> <color=red>【GM】</color>说：<color=red>禁言倒计时403秒</color>\n", output);
@@ -138,7 +138,7 @@ public class ChatTests : IDisposable
     [Fact]
     public void PingbiShamesThreeSwearWords()
     {
-        string output = HostRun.Run(Start + "text TalkSystem.input 你妹shit狗日\ncall TalkSystem Pingbi\n"
+        string output = HostRun.Run(Start + "input TalkSystem.input 你妹shit狗日\ncall TalkSystem Pingbi\n"
             + "get TalkSystem saywhat\nframes 1\ntext TalkSystem.systext\n");
         Assert.StartsWith("我是个没素质的人渣！请叫我垃圾！\n", output);
         Assert.EndsWith("1 > 系统信息：请注意你的用词！禁言600秒\n", output);
@@ -149,8 +149,8 @@ public class ChatTests : IDisposable
     {
         On("client 1 to all: *1*你好", () => Gm("全体禁言中"));
         On("client 2 to all: *2*你好", () => { Gm("全体禁言中"); Gm("全体聊天开启中！你可以开始你的表演了！"); });
-        string script = Start + Connect + "text TalkSystem.input 你好\ncall TalkSystem SendUserMessage\nwait 0.5\nframes 250\n"
-            + "text TalkSystem.input 还在吗\ncall TalkSystem SendUserMessage\nframes 1\ntext TalkSystem.systext\ntext TalkSystem.usertext\n";
+        string script = Start + Connect + "input TalkSystem.input 你好\ncall TalkSystem SendUserMessage\nwait 0.5\nframes 250\n"
+            + "input TalkSystem.input 还在吗\ncall TalkSystem SendUserMessage\nframes 1\ntext TalkSystem.systext\ntext TalkSystem.usertext\n";
         string muted = HostRun.Run(script), unmuted = HostRun.Run(script);
         Assert.Contains("3> <color=red>【GM】</color>说：<color=red>全体禁言中</color>\n", muted);
         Assert.Contains("3 > 系统信息：全体禁言中，等待GM开启聊天功能！", muted);
