@@ -23,11 +23,6 @@ namespace UnityEngine
             if (original is Component c) return (T)(Object)c.gameObject.Copy(null).GetComponent(c.GetType());
             return original;
         }
-
-        public override string ToString()
-        {
-            return name + " (" + GetType().Name + ")";
-        }
     }
 
     public class GameObject : Object
@@ -35,8 +30,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool active = true;
         internal bool destroyed;
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
@@ -203,7 +196,6 @@ namespace UnityEngine
                 }
                 return parentTransform;
             }
-            set { SetParent(value); }
         }
 
         public int childCount
