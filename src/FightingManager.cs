@@ -448,6 +448,7 @@ public partial class FightingManager : MonoBehaviour
     {
         // Unlike the visit log, this time is stored without the 57600-second shift.
         playerData.leaveTimeSecond = (DateTime.Now.ToUniversalTime().Ticks - 621355968000000000) / 10000000;
+        SaveGame();
     }
     #endregion
 

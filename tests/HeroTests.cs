@@ -156,8 +156,10 @@ public class HeroTests
         Assert.InRange(long.Parse(Regex.Match(File.ReadAllText(SaveFile(folder)), "\"leaveTimeSecond\":(\\d+)").Groups[1].Value), Now - 5, Now);
         Assert.Contains("\"money\":1500,", File.ReadAllText(SaveFile(folder)));
 
-        HostRun.Run(Start + "quit\n");
-        Assert.InRange(Hero(out _).leaveTimeSecond, Now - 5, Now);
+        // The app's quit saves the leave time too, so the next start pays no time twice.
+        string again = Saved($"\"level\":1,\"leaveTimeSecond\":{Now - 1000}," + Bare);
+        HostRun.Run(Start + "frames 100\nquit\n", again);
+        Assert.Matches("^==您已经离线：0天0小时0分钟[0-3]秒==\n", HostRun.Run(Start + "text FightingManager.showOutGet/0\n", again));
     }
 
     [Theory]
