@@ -486,6 +486,14 @@ public partial class FightingManager : MonoBehaviour
                     smallMessage.SetActive(true);
                 }
             }
+            // A fighting puppet that is no longer fielded leaves the fight, as KuileiToFight
+            // leaves one out; the next fight takes the fielded puppet.
+            if (kuileiJoinFight && playerData.isOn[onIndex] == 0)
+            {
+                kuileiJoinFight = false;
+                kuileitext.gameObject.SetActive(false);
+                kuileitextJy.gameObject.SetActive(false);
+            }
         }
         // The list is rebuilt after every action so the state labels and the owned count reflect
         // the change.

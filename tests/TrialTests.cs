@@ -144,4 +144,15 @@ public class TrialTests
         Assert.DoesNotContain("exception:", output);
         Assert.Contains("</color>  对  <color=blue>2级强攻型傀儡</color>", output);
     }
+
+    [Fact]
+    public void WithdrawnPuppetLeavesTheFightAndTheEnemiesTurnToTheHero()
+    {
+        string output = HostRun.Run("add FightingManager\nframes 1\ncall FightingManager ShowKuileis\nframes 1\nclick FightingManager.kuileis/1/5\n"
+            + "frames 1\nclick FightingManager.kuileis/1/7/1\nactive FightingManager.kuileitext\nframes 200\ntext FightingManager.fightingInfor\n",
+            Save($"{Weak},\"levelsKl\":[1,2],\"kindsKl\":[0,1],\"isOn\":[0,1]"), 2);
+        Assert.DoesNotContain("exception:", output);
+        Assert.StartsWith("false\n", output);
+        Assert.Contains("</color>  对  <color=blue>侠</color>", output);
+    }
 }
