@@ -21,6 +21,8 @@ public partial class FightingManager : MonoBehaviour
             }
         }
         itemToBeSell = playerData.bagItems[l];
+        // The amount to sell is worked out for this stack, as the slider does.
+        SellSlider();
 
         itemShow.SetActive(true);
 

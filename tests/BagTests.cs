@@ -92,6 +92,15 @@ public class BagTests
             + "FightingManager.bagEquipShow/0/0: 铁棍【无】\nFightingManager.bagEquipShow/0/1: +0\nFightingManager.bagEquipShow/0/2: 武器\n", output);
     }
 
+    [Fact]
+    public void ChosenMaterialSellsItsOwnAmount()
+    {
+        string output = HostRun.Run(Start + Bag + "click FightingManager.bagItemShow/0\nvalue FightingManager.sellSlider 1\ncall FightingManager SellSlider\n"
+            + "click FightingManager.bagItemShow/1\nclick FightingManager.sellButton\ntext FightingManager.smallMessage/0\nget FightingManager playerData.bagItemsAmounts\n",
+            Hero($"\"bagItems\":[{Ore},{Ingot}],\"bagItemsAmounts\":[7,2]"));
+        Assert.Equal("出售材料获得铜钱：200个\n[7]\n", output);
+    }
+
     [Theory]
     [InlineData(0, 4, 840, 1, 2, "[]")]
     [InlineData(1, 3, 540, 1, 2, "[3]")]
