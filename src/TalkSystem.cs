@@ -206,8 +206,6 @@ public class TalkSystem : MonoBehaviour
             clientT = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
             IAsyncResult result = clientT.BeginConnect(ipep, new AsyncCallback(ConnectCallback), clientT);
-
-            Receive(clientT);
         }
         catch
         {
@@ -233,8 +231,7 @@ public class TalkSystem : MonoBehaviour
             ShowSystemMessage("开始和各位大侠交流吧！");
 
 
-            IPEndPoint ipep = new IPEndPoint(IPAddress.Parse(ip), 1983);
-            IAsyncResult result = clientT.BeginConnect(ipep, new AsyncCallback(ConnectCallback), clientT);
+            Receive(temp_T);
         }
         catch
         {

@@ -106,6 +106,15 @@ public class ChatTests : IDisposable
     }
 
     [Fact]
+    public void NoServerAnsweringGivesNoLogin()
+    {
+        Dispose();
+        string output = HostRun.Run(Start + Connect + "get TalkSystem islogin\ntext TalkSystem.systext\n");
+        Assert.StartsWith("false\n", output);
+        Assert.DoesNotContain("连接服务器成功", output);
+    }
+
+    [Fact]
     public void ChatGoesToTheOthersAndTheirsShowsUnderTheirId()
     {
         var player = new TcpClient("127.0.0.1", 1983); // left open: a late cue must not find it closed
