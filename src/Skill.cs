@@ -26,8 +26,8 @@ public class Skill : ScriptableObject {
 	public int level;
 	public string bigLevel;
 	/// <summary>
-	/// Experience needed for the next level of a combat or passive skill. Crafting ids (9 to 11) do
-	/// not write it for most levels, so it keeps whatever value it had before.
+	/// Experience needed for the next level of a combat or passive skill. Crafting ids (9 to 11) never
+	/// write it, so it keeps whatever value it had before.
 	/// </summary>
 	public int exp;
 	/// <summary>
