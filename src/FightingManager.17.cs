@@ -69,6 +69,7 @@ public partial class FightingManager : MonoBehaviour
                             playertextJy.transform.GetChild(4).gameObject.SetActive(false);
                         }
                         Lose();
+                        return;
                     }
                 }
             }
@@ -496,6 +497,7 @@ public partial class FightingManager : MonoBehaviour
                                     str = "<color=blue>" + playerData.pname + "</color>" + "  <color=red>被反弹伤害杀死！</color>";
                                     ShowFightinfo(str);
                                     Lose();
+                                    break;
                                 }
                             }
                         }
@@ -665,6 +667,7 @@ public partial class FightingManager : MonoBehaviour
                                     str = "<color=blue>" + playerData.pname + "</color>" + "  <color=red>被反弹伤害杀死！</color>";
                                     ShowFightinfo(str);
                                     Lose();
+                                    break;
                                 }
                             }
                         }

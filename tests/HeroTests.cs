@@ -57,6 +57,13 @@ public class HeroTests
         Assert.Single(Regex.Matches(lost, "【阿飞】已经死亡"));
         Assert.StartsWith("<color=red>------------即将复活------------</color>\n", lost);
         Assert.EndsWith("\n0 /90\n90/90\n", lost);
+
+        // A deadly poison tick ends the hero's turn: 【恢复】 heals no dead hero back into the fight.
+        string poisoned = HostRun.Run(Start + "get FightingManager playerData.hp\ntext FightingManager.fightingInfor\n",
+            Saved("\"level\":3,\"posionN\":1,\"posionL\":1,\"pDamage\":1000,\"recoverT\":100,\"equips\":[null,{\"itemName\":\"汉罗巾\","
+                + "\"itemKind\":1,\"itemProKind\":14,\"itemProNum\":5},null,null,null,null,null],\"equipsGrade\":[0,0,0,0,0,0,0]"));
+        Assert.StartsWith("0\n<color=red>------------即将复活------------</color>\n", poisoned);
+        Assert.DoesNotContain("【恢复】", poisoned);
     }
 
     [Fact]

@@ -50,6 +50,21 @@ public class TrialTests
         Assert.EndsWith("精英挑战次数不足！明天再来吧\n", output);
     }
 
+    /// <summary>
+    /// Seed 5: the hero's blow on the first 水之守卫Lv6 comes back deadly; a range of 3 strikes some of
+    /// the three guards, 4 all of them.
+    /// </summary>
+    [Theory]
+    [InlineData(3)]
+    [InlineData(4)]
+    public void HeroKilledByAReflectionStrikesNoFurtherGuard(int hitRange)
+    {
+        string output = HostRun.Run("add FightingManager\nframes 1\ncall FightingManager StopFight\nclick FightingManager.wuxingzhitas/2/1/5\n"
+            + "frames 600\ntext FightingManager.fightingInforJy\nget FightingManager eNumNow\n", Save($"\"level\":9,\"hitRange\":{hitRange},\"wxztN\":1"), 5);
+        Assert.Contains("【8】<color=blue>侠</color>  <color=red>被反弹伤害杀死！</color>", output);
+        Assert.EndsWith("\n3\n", output);
+    }
+
     [Fact]
     public void AutoFightJyChainsTrialsUntilNoAttemptIsLeft()
     {
