@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Excel;
@@ -1090,6 +1091,10 @@ public partial class FightingManager : MonoBehaviour
         // Items are recorded once by name. Later copies with the same name are ignored.
         if (!isUsedHave)
         {
+            if (playerData.usedToHaveItems == null)
+            {
+                playerData.usedToHaveItems = new List<Item>();
+            }
             playerData.usedToHaveItems.Add(item);
         }
     }

@@ -586,6 +586,7 @@ public partial class FightingManager : MonoBehaviour
         if (isFightJy)
         {
             tempS = fightingInforJy.text;
+            i = 0;
             if (tempS != "")
             {
                 // 保留最新的 100条内容

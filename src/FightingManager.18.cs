@@ -43,6 +43,7 @@ public partial class FightingManager : MonoBehaviour {
 						}else{
 							kuileitextJy.transform.GetChild (3).gameObject.SetActive (false);	
 						}
+						return;
 					}
 				}
 			}

@@ -392,10 +392,10 @@ public partial class FightingManager : MonoBehaviour {
 
     public void ShowMoneyNumToJoinMenpai_1()
     {
-        // The fee starts at 1000 and doubles for each recorded leave. It is capped at 100000,
-        // which is reached from the seventh leave on (1000 × 2^7 = 128000 → 100000).
+        // The fee starts at 1000 and doubles for each recorded leave, until it passes the cap of
+        // 100000, which is reached from the seventh leave on (1000 × 2^7 = 128000 → 100000).
         int money = 1000;
-        for (int i = 0; i < playerData.leaveMenpai_1; i++)
+        for (int i = 0; i < playerData.leaveMenpai_1 && money <= 100000; i++)
         {
             money *= 2;
         }

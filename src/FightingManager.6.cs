@@ -264,8 +264,8 @@ public partial class FightingManager : MonoBehaviour
                     menpaiSkills_4.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = "当前等级：" + cunSkills[i].level.ToString();
                     menpaiSkills_4.transform.GetChild(0).GetChild(2).GetComponent<Text>().text = "境界：" + cunSkills[i].bigLevel;
                     menpaiSkills_4.transform.GetChild(0).GetChild(3).GetComponent<Text>().text = "升级所需历练：" + cunSkills[i].exp;
-                    // For ids 36 to 38, no newline is added after infor, so the first bonus line
-                    // runs on from the description. Ids 39 to 47 add one.
+                    // For ids 36 to 38, no newline is added after infor, whose own trailing newline
+                    // starts the first bonus line. Ids 39 to 47 add one, leaving a blank line.
                     menpaiSkills_4.transform.GetChild(0).GetChild(4).GetComponent<Text>().text = cunSkills[i].infor;
                     for (int m = 0; m < cunSkills[i].skillProKinds.Count; m++)
                     {
