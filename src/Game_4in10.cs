@@ -73,10 +73,8 @@ public class Game_4in10 : MonoBehaviour
     /// </summary>
     public void MoneyOrExp()
     {
-        winNumsOk=false;
-        haveGet = false;
-        // State from the last round is cleared before the balance check, even if the stake is then
-        // refused.
+        // The last round's matches are cleared before the balance check; its payout and reels are
+        // cleared only once the stake is paid, in BeginMoney or BeginExp.
         winNums.Clear();
         cNum = 0;
         if (EventSystem.current.currentSelectedGameObject == transform.GetChild(4).gameObject)
@@ -130,6 +128,8 @@ public class Game_4in10 : MonoBehaviour
             playerData.money = playerData.money - num;
             transform.parent.parent.parent.GetChild(2).GetChild(0).GetComponent<Text>().text = "铜钱：" + playerData.money.ToString();
             // Resetting tTime to 0 starts the two-second spin that Update drives.
+            winNumsOk=false;
+            haveGet = false;
             tTime = 0f;
             time = 0f;
         }
@@ -148,6 +148,8 @@ public class Game_4in10 : MonoBehaviour
             transform.parent.GetChild(4).gameObject.SetActive(true);
             playerData.exp = playerData.exp - num;
             transform.parent.parent.parent.GetChild(3).GetChild(0).GetComponent<Text>().text = "历练：" + playerData.exp.ToString();
+            winNumsOk=false;
+            haveGet = false;
             tTime = 0f;
             time = 0f;
         }

@@ -65,6 +65,18 @@ public class LotteryTests
         Assert.Equal(refused, lines[3] == "?");
     }
 
+    [Fact]
+    public void AStakeRefusedWhileTheResultIsShownNeitherSpinsNorPaysAgain()
+    {
+        // The round's payout saves (the host prints the save folder); the refused stake does not.
+        string folder = Saved(1000, 0);
+        string output = HostRun.Run(Scene() + Tap(19) + "frames 120\n" + Reels + Tap(24) + "frames 20\n" + Reels + Labels, folder);
+        string[] lines = output.Split('\n');
+        Assert.Equal(folder, lines[0]);
+        Assert.Equal(lines.Skip(1).Take(4), lines.Skip(5).Take(4));
+        Assert.Equal("Game_4in10/../../../2/0: 铜钱：0", lines[9]);
+    }
+
     /// <summary>
     /// The reels of a seed are learnt from a first round; the second round, same seed, picks
     /// `matches` of them and fills up to four picks with symbols they missed.
