@@ -5,7 +5,8 @@ using UnityEngine;
 /// Plain data holder that SaveManager turns to and from JSON, so only fields JsonUtility can
 /// serialise survive a save.
 /// </summary>
-public class PlayerData : MonoBehaviour
+[System.Serializable]
+public class PlayerData
 {
     //角色基本属性
     public string pname; //角色名字

@@ -24,8 +24,6 @@ public class SaveManager : MonoBehaviour
 
     public PlayerData LoadGame()
     {
-        // PlayerData is a MonoBehaviour, so constructing it with new makes an object Unity does
-        // not attach to any GameObject; Unity logs a warning for this.
         PlayerData playerData = new PlayerData();    //用于储存数据
 
         //先检测文件是否存在(退出游戏再进入)
@@ -33,8 +31,8 @@ public class SaveManager : MonoBehaviour
         {
             //反序列化文件中的数据
             string json = File.ReadAllText(Application.persistentDataPath + "/game_SaveData/data.txt");
-            // FromJsonOverwrite is used since MonoBehaviour types cannot be built with FromJson;
-            // fields absent from the file keep their defaults.
+            // FromJsonOverwrite fills the object made above; fields absent from the file keep their
+            // defaults.
             JsonUtility.FromJsonOverwrite(json, playerData);
 
             // A loaded save returns here, so the starter values below apply only when no file
