@@ -26,9 +26,9 @@ public class OfflineMgr : MonoBehaviour
     //获取离线时间
     public double GetOfflineTime()  //获得秒数
     {
-        // With no stored key the default "0" becomes DateTime.MinValue, so a first run yields a
-        // huge elapsed time; a non-numeric string throws FormatException.
-        long tmp = Convert.ToInt64(PlayerPrefs.GetString("lastOffline", "0"));
+        // With no stored key the default is now, so a first run yields no offline time; a
+        // non-numeric string throws FormatException.
+        long tmp = Convert.ToInt64(PlayerPrefs.GetString("lastOffline", UnbiasedTime.Ins.Now().ToBinary().ToString()));
 
         var offlineTime = DateTime.FromBinary(tmp);
 

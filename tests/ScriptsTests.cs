@@ -89,5 +89,6 @@ public class ScriptsTests
         double again = double.Parse(HostRun.Run("add OfflineMgr\ncall OfflineMgr GetOfflineTime\n", folder), CultureInfo.InvariantCulture);
         Assert.InRange(first, 1, 3);
         Assert.InRange(again, first, first + 10);
+        Assert.InRange(double.Parse(HostRun.Run("add OfflineMgr\ncall OfflineMgr GetOfflineTime\n"), CultureInfo.InvariantCulture), 0, 1);
     }
 }
