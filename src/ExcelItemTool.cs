@@ -7,12 +7,11 @@ public class ExcelItemTool
 {
 
     /// <summary>
-    /// Reads only the first worksheet; row 0 is the header. The stream and reader are left open
-    /// after returning.
+    /// Reads only the first worksheet; row 0 is the header. The file is closed on return.
     /// </summary>
     private static DataRowCollection ReadExcelContext(string filePath, ref int columnNum, ref int rowNum)
     {
-        FileStream stream = File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+        using FileStream stream = File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
         IExcelDataReader excelReader = ExcelReaderFactory.CreateOpenXmlReader(stream);
         DataSet result = excelReader.AsDataSet();
         columnNum = result.Tables[0].Columns.Count;
