@@ -2065,11 +2065,11 @@ public class Skill : ScriptableObject {
 			if (bigLevel == "飞仙") {
 				skillProNums.Add (50 * level + 2000);
 			} else if (bigLevel == "圆满") {
-				skillProNums.Add (50 * level + 450);
+				skillProNums.Add (50 * level + 1500);
 			} else if (bigLevel == "大成") {
-				skillProNums.Add (50 * level + 300);
+				skillProNums.Add (50 * level + 1000);
 			} else if (bigLevel == "小成") {
-				skillProNums.Add (50 * level + 150);
+				skillProNums.Add (50 * level + 500);
 			} else if (bigLevel == "入门") {
 				skillProNums.Add (50 * level);
 			}
