@@ -201,6 +201,7 @@ public class TalkSystem : MonoBehaviour
         try
         {
             clientT = null;
+            ChoseServer();
             IPEndPoint ipep = new IPEndPoint(IPAddress.Parse(ip), 1983);
 
             clientT = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);

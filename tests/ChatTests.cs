@@ -96,7 +96,8 @@ public class ChatTests : IDisposable
     [Fact]
     public void SendingNeedsLoginAndTheThirdServerConnectsOnce()
     {
-        string output = HostRun.Run(Start + "call TalkSystem SendUserMessage\n" + Connect
+        // The dropdown already at the third server: connecting reads it.
+        string output = HostRun.Run(Start + "call TalkSystem SendUserMessage\nvalue TalkSystem.dropdownServer 2\ncall TalkSystem ConnectServercer\nwait 0.5\n"
             + "call TalkSystem ConnectServercer\nframes 1\ntext TalkSystem.systext\n");
         Assert.EndsWith("\n1 > 系统信息：请先【登录】侠客论坛！\n2 > 系统信息：连接服务器成功！\n3 > 系统信息：开始和各位大侠交流吧！"
             + "\n4 > 系统信息：已经连接服务器，换服务器请重启游戏！\n", output);
