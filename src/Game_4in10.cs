@@ -127,9 +127,9 @@ public class Game_4in10 : MonoBehaviour
             transform.parent.GetChild(4).gameObject.SetActive(true);
             playerData.money = playerData.money - num;
             transform.parent.parent.parent.GetChild(2).GetChild(0).GetComponent<Text>().text = "铜钱：" + playerData.money.ToString();
-            // Resetting tTime to 0 starts the two-second spin that Update drives.
             winNumsOk=false;
             haveGet = false;
+            // Resetting tTime to 0 starts the two-second spin that Update drives.
             tTime = 0f;
             time = 0f;
         }
