@@ -15,8 +15,7 @@ public class ExcelEnemyTool
         DataSet result = excelReader.AsDataSet();
         columnNum = result.Tables[0].Columns.Count;
         rowNum = result.Tables[0].Rows.Count;
-        DataRowCollection collect = result.Tables[0].Rows;
-        return collect;
+        return result.Tables[0].Rows;
     }
 
     /// <summary>

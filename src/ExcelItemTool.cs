@@ -16,8 +16,7 @@ public class ExcelItemTool
         DataSet result = excelReader.AsDataSet();
         columnNum = result.Tables[0].Columns.Count;
         rowNum = result.Tables[0].Rows.Count;
-        DataRowCollection collect = result.Tables[0].Rows;
-        return collect;
+        return result.Tables[0].Rows;
     }
 
     /// <summary>

@@ -25,7 +25,7 @@ public class Game_4in10 : MonoBehaviour
     /// <summary>
     /// Symbol on the most recently selected pick button, set in Update before ChoseNums reads it.
     /// </summary>
-    private string s;
+    private string chosenNum;
     /// <summary>
     /// Matches counted for the current round; reset to 0 by MoneyOrExp.
     /// </summary>
@@ -166,16 +166,16 @@ public class Game_4in10 : MonoBehaviour
     {
         if (pNums.Count > 0)
         {
-            if (pNums.Contains(s))
+            if (pNums.Contains(chosenNum))
             {
                 // Clicking an already picked symbol deselects it.
-                pNums.RemoveAt(pNums.IndexOf(s));
+                pNums.RemoveAt(pNums.IndexOf(chosenNum));
             }
             else
             {
                 if (pNums.Count < 4)
                 {
-                    pNums.Add(s);
+                    pNums.Add(chosenNum);
                 }
                 else
                 {
@@ -185,7 +185,7 @@ public class Game_4in10 : MonoBehaviour
         }
         else
         {
-            pNums.Add(s);
+            pNums.Add(chosenNum);
         }
         string pnums="无";
         if (pNums.Count > 0)
@@ -308,7 +308,7 @@ public class Game_4in10 : MonoBehaviour
         {
             if (EventSystem.current.currentSelectedGameObject == transform.GetChild(6 + i).gameObject)
             {
-                s = transform.GetChild(6 + i).GetChild(0).GetComponent<Text>().text;
+                chosenNum = transform.GetChild(6 + i).GetChild(0).GetComponent<Text>().text;
                 break;
             }
         }
@@ -323,7 +323,7 @@ public class Game_4in10 : MonoBehaviour
         // settled.
         if (tTime >= 2.3 && tTime < 5)//转两秒停三秒
         {
-            // winNums and the match count are rebuilt every frame in this window. cNum is not
+            // winNums is rebuilt, and its matches added to cNum, every frame in this window. cNum is not
             // reset here, so it keeps growing after payout, but haveGet keeps the payout to once.
             winNums.Clear();
             winNums.Add(transform.GetChild(0).GetChild(0).GetComponent<Text>().text);
@@ -416,7 +416,7 @@ public class Game_4in10 : MonoBehaviour
     /// </summary>
     public void WinEquip()
     {
-        List<Item> l=new List<Item>();
+        List<Item> candidates=new List<Item>();
         if (num==1000)
         {
             for (int i = 0; i < allItems.items.Count; i++)
@@ -425,7 +425,7 @@ public class Game_4in10 : MonoBehaviour
                 {
                     if (allItems.items[i].itemName.Contains("丹")==false)
                     {
-                        l.Add(allItems.items[i]);
+                        candidates.Add(allItems.items[i]);
                     }
                 }
             }
@@ -438,7 +438,7 @@ public class Game_4in10 : MonoBehaviour
                 {
                     if (allItems.items[i].itemName.Contains("丹") == false)
                     {
-                        l.Add(allItems.items[i]);
+                        candidates.Add(allItems.items[i]);
                     }
                 }
             }
@@ -451,17 +451,17 @@ public class Game_4in10 : MonoBehaviour
                 {
                     if (allItems.items[i].itemName.Contains("丹") == false)
                     {
-                        l.Add(allItems.items[i]);
+                        candidates.Add(allItems.items[i]);
                     }
                 }
             }
         }
-        int ln = Random.Range(0, l.Count);
+        int ln = Random.Range(0, candidates.Count);
         // Kinds below 6 go to the equipment bag as grade 4, with a rolled enhancement level and a
         // value from 1 to 5. Other kinds go to the materials bag as 400 units.
-        if (l[ln].itemKind < 6)
+        if (candidates[ln].itemKind < 6)
         {
-            playerData.bagEquips.Add(l[ln]);
+            playerData.bagEquips.Add(candidates[ln]);
             playerData.bagEquipsGrade.Add(4);
             // randomqh is 0 to 99: 98-99 gives 10 (2%), 88-97 gives 9 (10%), 68-87 gives 8 (20%),
             // and the rest gives 7 (68%).
@@ -485,12 +485,11 @@ public class Game_4in10 : MonoBehaviour
             }
             // The four bagEquips lists are parallel and must be appended together.
             playerData.bagEquipsQh.Add(qh);
-            int ws = Random.Range(1, 6);
-            playerData.bagEquipsWuxing.Add(ws);
+            playerData.bagEquipsWuxing.Add(Random.Range(1, 6));
         }
         else
         {
-            AddClToBag(l[ln],400);
+            AddClToBag(candidates[ln],400);
         }
     }
     /// <summary>

@@ -206,7 +206,7 @@ public class TalkSystem : MonoBehaviour
 
             clientT = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
-            IAsyncResult result = clientT.BeginConnect(ipep, new AsyncCallback(ConnectCallback), clientT);
+            clientT.BeginConnect(ipep, new AsyncCallback(ConnectCallback), clientT);
         }
         catch
         {
@@ -370,8 +370,7 @@ public class TalkSystem : MonoBehaviour
 
                 if (messageLength == messageByte2.Length)//等于整体长度为正常（相等）
                 {
-                    byte[] messageTaken = messageByte2;
-                    内容处理(messageKind, messageTaken, uport);
+                    内容处理(messageKind, messageByte2, uport);
                     return null;
                 }
                 else if (messageLength < messageByte2.Length)//大于正常长度是粘包（大于）
@@ -471,10 +470,10 @@ public class TalkSystem : MonoBehaviour
         ShowSystemMessage("马上开始上传存档！");
         try
         {
-            using (var sw = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Read))
+            using (var fsr = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Read))
             {
-                var file = new byte[sw.Length];
-                sw.Read(file, 0, file.Length);
+                var file = new byte[fsr.Length];
+                fsr.Read(file, 0, file.Length);
                 //获取字节数组
                 byte[] bytes = 信息打包(4, file);
                 clientT.Send(bytes);  //------>发送到服务器

@@ -10,7 +10,6 @@ public class TimeManager : MonoBehaviour
     public Text timeText;
     void Update()
     {
-        DateTime dateTime = System.DateTime.Now.ToLocalTime();
-        timeText.text = dateTime.ToString("yyyy-MM-dd HH:mm:ss");//2020-09-16 10:57:13
+        timeText.text = System.DateTime.Now.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss");//2020-09-16 10:57:13
     }
 }

@@ -16,7 +16,7 @@ public class to_gamesetting : MonoBehaviour
 		
 	}
     //跳转场景的方法
-    public void GoNextScene(GameObject NScene) {
+    public void GoNextScene(GameObject btnObj) {
         SceneManager.LoadScene("gamesetting");
     }
 }
