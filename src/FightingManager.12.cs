@@ -118,7 +118,7 @@ public partial class FightingManager : MonoBehaviour
 
     public void ReStart()       //初始化战斗信息以及角色数据
     {
-        num = 1;            //战斗顺序标记为1
+        fightTurn = 1;            //战斗顺序标记为1
         fightingInfor.text = "============战斗即将开始============";
         SaveManager sm = new SaveManager();
         playerData = sm.LoadGame();            //获取玩家数据
@@ -609,8 +609,8 @@ public partial class FightingManager : MonoBehaviour
 
         // The view is reset to the consumable bag with nothing selected. The click handlers depend
         // on this state after a rebuild.
-        l = 0; //显示的背包类型标记，0为消耗品，1为装备
-        bagName = ""; //当前选中的格子物品的名字
+        gridIndex = 0; //选中格子的序号
+        bagName = ""; //选中格子所在的背包
 
         //实例化消耗品背包格子对象   给消耗品背包格子赋值
         if (playerData.bagItems != null)        //储存背包物品存在

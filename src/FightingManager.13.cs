@@ -11,17 +11,17 @@ public partial class FightingManager : MonoBehaviour
     public void ItemGridOnClick()
     {
         itemToBeSell = null;
-        // If no grid matches the selected object, l and bagName keep their values from the last
+        // If no grid matches the selected object, gridIndex and bagName keep their values from the last
         // click.
         for (int i = 0; i < bagItemGrids.Count; i++)
         {
             if (bagItemGrids[i] == EventSystem.current.currentSelectedGameObject)
             {
-                l = i;
+                gridIndex = i;
                 bagName = "itemBag";
             }
         }
-        itemToBeSell = playerData.bagItems[l];
+        itemToBeSell = playerData.bagItems[gridIndex];
         // The amount to sell is worked out for this stack, as the slider does.
         SellSlider();
 
@@ -36,30 +36,30 @@ public partial class FightingManager : MonoBehaviour
             + "\n" + "物品类型：" + itemToBeSell.ItemKind()
             + "\n" + "物品等级：" + itemToBeSell.itemLevel.ToString()
             + "\n" + "物品简介：" + itemToBeSell.itemInfor
-            + "\n" + "物品数量：" + playerData.bagItemsAmounts[l].ToString()
+            + "\n" + "物品数量：" + playerData.bagItemsAmounts[gridIndex].ToString()
             + "\n" + "物品价格：" + itemToBeSell.itemPrice.ToString()
             + "\n";
 
         // Colours by grade: 0 is white, 1 blue, 2 green, 3 yellow, 4 red. Any other value shows
         // gray.
         Color itemTxtColorGrade = Color.gray;
-        if (playerData.bagItems[l].itemGrade == 0)
+        if (playerData.bagItems[gridIndex].itemGrade == 0)
         {
             itemTxtColorGrade = Color.white;
         }
-        else if (playerData.bagItems[l].itemGrade == 1)
+        else if (playerData.bagItems[gridIndex].itemGrade == 1)
         {
             itemTxtColorGrade = Color.blue;
         }
-        else if (playerData.bagItems[l].itemGrade == 2)
+        else if (playerData.bagItems[gridIndex].itemGrade == 2)
         {
             itemTxtColorGrade = Color.green;
         }
-        else if (playerData.bagItems[l].itemGrade == 3)
+        else if (playerData.bagItems[gridIndex].itemGrade == 3)
         {
             itemTxtColorGrade = Color.yellow;
         }
-        else if (playerData.bagItems[l].itemGrade == 4)
+        else if (playerData.bagItems[gridIndex].itemGrade == 4)
         {
             itemTxtColorGrade = Color.red;
         }
@@ -73,27 +73,27 @@ public partial class FightingManager : MonoBehaviour
         {
             if (ckEquipGrids[i] == EventSystem.current.currentSelectedGameObject)
             {
-                l = i;
+                gridIndex = i;
                 bagName = "ck";
             }
         }
         // bagName "ck" makes QcEquip act on this storage entry and CrEquip do nothing.
-        itemToBeSell = playerData.ckEquips[l];
+        itemToBeSell = playerData.ckEquips[gridIndex];
 
         equipInCkShow.SetActive(true);
 
         // The shown stat is scaled by enhancement and grade: each grade adds 25% and the result is
         // floored. With GetQhUp = 0.1 and grade 2, a base of 40 becomes floor(40 * 1.6) = 64.
-        float nProNum = Mathf.Floor(itemToBeSell.itemProNum * (1 + GetQhUp(playerData.ckEquipsQh[l]) + playerData.ckEquipsGrade[l] * 0.25f));
+        float nProNum = Mathf.Floor(itemToBeSell.itemProNum * (1 + GetQhUp(playerData.ckEquipsQh[gridIndex]) + playerData.ckEquipsGrade[gridIndex] * 0.25f));
         // This price must match the formula in SellButtonOnClick and SellAllEquips so the
         // displayed price equals what a sale pays before the bonus.
-        float nnPrice = Mathf.Floor(itemToBeSell.itemPrice * (1 + GetQhUp(playerData.ckEquipsQh[l]) * 2f + playerData.ckEquipsGrade[l] * 0.5f));
+        float nnPrice = Mathf.Floor(itemToBeSell.itemPrice * (1 + GetQhUp(playerData.ckEquipsQh[gridIndex]) * 2f + playerData.ckEquipsGrade[gridIndex] * 0.5f));
         equipInCkShow.transform.GetChild(0).GetChild(0).GetChild(0).GetChild(0).GetComponent<Text>().text =
-            "【" + itemToBeSell.itemName + "  + " + playerData.ckEquipsQh[l].ToString() + " 】" +
+            "【" + itemToBeSell.itemName + "  + " + playerData.ckEquipsQh[gridIndex].ToString() + " 】" +
             "\n" + "\n" + "装备类别：" + itemToBeSell.ItemKind() +
             "\n" + "装备等级：" + itemToBeSell.itemLevel.ToString() +
-            "\n" + "装备品级：" + itemToBeSell.ItemGrade(playerData.ckEquipsGrade[l]) +
-            "\n" + "装备五行：" + itemToBeSell.ItemWuxing(playerData.ckEquipsWuxing[l]) +
+            "\n" + "装备品级：" + itemToBeSell.ItemGrade(playerData.ckEquipsGrade[gridIndex]) +
+            "\n" + "装备五行：" + itemToBeSell.ItemWuxing(playerData.ckEquipsWuxing[gridIndex]) +
             "\n" + "装备简介：" + itemToBeSell.itemInfor +
             "\n" + "==================" +
             "\n" + "装备属性：" + proNames[itemToBeSell.itemProKind] + "  +" + (nProNum).ToString() +
@@ -102,23 +102,23 @@ public partial class FightingManager : MonoBehaviour
             "\n";
 
         Color equipTxtColorGrade = Color.gray;
-        if (playerData.ckEquipsGrade[l] == 0)
+        if (playerData.ckEquipsGrade[gridIndex] == 0)
         {
             equipTxtColorGrade = Color.white;
         }
-        else if (playerData.ckEquipsGrade[l] == 1)
+        else if (playerData.ckEquipsGrade[gridIndex] == 1)
         {
             equipTxtColorGrade = Color.blue;
         }
-        else if (playerData.ckEquipsGrade[l] == 2)
+        else if (playerData.ckEquipsGrade[gridIndex] == 2)
         {
             equipTxtColorGrade = Color.green;
         }
-        else if (playerData.ckEquipsGrade[l] == 3)
+        else if (playerData.ckEquipsGrade[gridIndex] == 3)
         {
             equipTxtColorGrade = Color.yellow;
         }
-        else if (playerData.ckEquipsGrade[l] == 4)
+        else if (playerData.ckEquipsGrade[gridIndex] == 4)
         {
             equipTxtColorGrade = Color.red;
         }
@@ -133,26 +133,26 @@ public partial class FightingManager : MonoBehaviour
         {
             if (bagEquipGrids[i] == EventSystem.current.currentSelectedGameObject)
             {
-                l = i;
+                gridIndex = i;
                 bagName = "equipBag";
             }
         }
         // bagName "equipBag" routes the following sale and store actions to the bag equipment
         // lists.
-        itemToBeSell = playerData.bagEquips[l];
+        itemToBeSell = playerData.bagEquips[gridIndex];
 
         itemShow.SetActive(true);
         itemShow.transform.GetChild(2).gameObject.SetActive(true);
         itemShow.transform.GetChild(5).gameObject.SetActive(true);
 
-        float nProNum = Mathf.Floor(itemToBeSell.itemProNum * (1 + GetQhUp(playerData.bagEquipsQh[l]) + playerData.bagEquipsGrade[l] * 0.25f));
-        float nnPrice = Mathf.Floor(itemToBeSell.itemPrice * (1 + GetQhUp(playerData.bagEquipsQh[l]) * 2f + playerData.bagEquipsGrade[l] * 0.5f));
+        float nProNum = Mathf.Floor(itemToBeSell.itemProNum * (1 + GetQhUp(playerData.bagEquipsQh[gridIndex]) + playerData.bagEquipsGrade[gridIndex] * 0.25f));
+        float nnPrice = Mathf.Floor(itemToBeSell.itemPrice * (1 + GetQhUp(playerData.bagEquipsQh[gridIndex]) * 2f + playerData.bagEquipsGrade[gridIndex] * 0.5f));
         itemShow.transform.GetChild(0).GetChild(0).GetChild(0).GetChild(0).GetComponent<Text>().text =
-            "【" + itemToBeSell.itemName + "  + " + playerData.bagEquipsQh[l].ToString() + " 】" +
+            "【" + itemToBeSell.itemName + "  + " + playerData.bagEquipsQh[gridIndex].ToString() + " 】" +
             "\n" + "\n" + "装备类别：" + itemToBeSell.ItemKind() +
             "\n" + "装备等级：" + itemToBeSell.itemLevel.ToString() +
-            "\n" + "装备品级：" + itemToBeSell.ItemGrade(playerData.bagEquipsGrade[l]) +
-            "\n" + "装备五行：" + itemToBeSell.ItemWuxing(playerData.bagEquipsWuxing[l]) +
+            "\n" + "装备品级：" + itemToBeSell.ItemGrade(playerData.bagEquipsGrade[gridIndex]) +
+            "\n" + "装备五行：" + itemToBeSell.ItemWuxing(playerData.bagEquipsWuxing[gridIndex]) +
             "\n" + "装备简介：" + itemToBeSell.itemInfor +
             "\n" + "==================" +
             "\n" + "装备属性：" + proNames[itemToBeSell.itemProKind] + "  +" + (nProNum).ToString() +
@@ -161,23 +161,23 @@ public partial class FightingManager : MonoBehaviour
             "\n";
 
         Color colorGrade = Color.gray;
-        if (playerData.bagEquipsGrade[l] == 0)
+        if (playerData.bagEquipsGrade[gridIndex] == 0)
         {
             colorGrade = Color.white;
         }
-        else if (playerData.bagEquipsGrade[l] == 1)
+        else if (playerData.bagEquipsGrade[gridIndex] == 1)
         {
             colorGrade = Color.blue;
         }
-        else if (playerData.bagEquipsGrade[l] == 2)
+        else if (playerData.bagEquipsGrade[gridIndex] == 2)
         {
             colorGrade = Color.green;
         }
-        else if (playerData.bagEquipsGrade[l] == 3)
+        else if (playerData.bagEquipsGrade[gridIndex] == 3)
         {
             colorGrade = Color.yellow;
         }
-        else if (playerData.bagEquipsGrade[l] == 4)
+        else if (playerData.bagEquipsGrade[gridIndex] == 4)
         {
             colorGrade = Color.red;
         }
@@ -189,15 +189,15 @@ public partial class FightingManager : MonoBehaviour
         if (bagName == "equipBag")
         {
             // Copy all four parallel entries before RemoveAt. Appending to the storage lists does
-            // not shift index l in the bag lists.
-            playerData.ckEquips.Add(playerData.bagEquips[l]);
-            playerData.ckEquipsGrade.Add(playerData.bagEquipsGrade[l]);
-            playerData.ckEquipsQh.Add(playerData.bagEquipsQh[l]);
-            playerData.ckEquipsWuxing.Add(playerData.bagEquipsWuxing[l]);
-            playerData.bagEquips.RemoveAt(l);
-            playerData.bagEquipsGrade.RemoveAt(l);
-            playerData.bagEquipsQh.RemoveAt(l);
-            playerData.bagEquipsWuxing.RemoveAt(l);
+            // not shift index gridIndex in the bag lists.
+            playerData.ckEquips.Add(playerData.bagEquips[gridIndex]);
+            playerData.ckEquipsGrade.Add(playerData.bagEquipsGrade[gridIndex]);
+            playerData.ckEquipsQh.Add(playerData.bagEquipsQh[gridIndex]);
+            playerData.ckEquipsWuxing.Add(playerData.bagEquipsWuxing[gridIndex]);
+            playerData.bagEquips.RemoveAt(gridIndex);
+            playerData.bagEquipsGrade.RemoveAt(gridIndex);
+            playerData.bagEquipsQh.RemoveAt(gridIndex);
+            playerData.bagEquipsWuxing.RemoveAt(gridIndex);
             RefreshBag();
         }
     }
@@ -207,14 +207,14 @@ public partial class FightingManager : MonoBehaviour
         {
             // The same copy-then-remove order applies in the other direction, keeping the four
             // lists aligned on both sides.
-            playerData.bagEquips.Add(playerData.ckEquips[l]);
-            playerData.bagEquipsGrade.Add(playerData.ckEquipsGrade[l]);
-            playerData.bagEquipsQh.Add(playerData.ckEquipsQh[l]);
-            playerData.bagEquipsWuxing.Add(playerData.ckEquipsWuxing[l]);
-            playerData.ckEquips.RemoveAt(l);
-            playerData.ckEquipsGrade.RemoveAt(l);
-            playerData.ckEquipsQh.RemoveAt(l);
-            playerData.ckEquipsWuxing.RemoveAt(l);
+            playerData.bagEquips.Add(playerData.ckEquips[gridIndex]);
+            playerData.bagEquipsGrade.Add(playerData.ckEquipsGrade[gridIndex]);
+            playerData.bagEquipsQh.Add(playerData.ckEquipsQh[gridIndex]);
+            playerData.bagEquipsWuxing.Add(playerData.ckEquipsWuxing[gridIndex]);
+            playerData.ckEquips.RemoveAt(gridIndex);
+            playerData.ckEquipsGrade.RemoveAt(gridIndex);
+            playerData.ckEquipsQh.RemoveAt(gridIndex);
+            playerData.ckEquipsWuxing.RemoveAt(gridIndex);
             RefreshBag();
         }
     }
@@ -224,8 +224,8 @@ public partial class FightingManager : MonoBehaviour
         //穿上在装备背包中选中的装备（EquipGridOnClick），装备栏序号为装备种类0-5
         if (bagName == "equipBag")
         {
-            int s = playerData.bagEquips[l].itemKind;
-            //该装备栏已有装备，先卸回背包（添加在背包末尾，不影响序号l）
+            int s = playerData.bagEquips[gridIndex].itemKind;
+            //该装备栏已有装备，先卸回背包（添加在背包末尾，不影响序号gridIndex）
             if (playerData.equips[s] != null)
             {
                 playerData.bagEquips.Add(playerData.equips[s]);
@@ -234,14 +234,14 @@ public partial class FightingManager : MonoBehaviour
                 playerData.bagEquipsWuxing.Add(playerData.equipsWuxing[s]);
             }
             //穿上装备
-            playerData.equips[s] = playerData.bagEquips[l];
-            playerData.equipsGrade[s] = playerData.bagEquipsGrade[l];
-            playerData.equipsQh[s] = playerData.bagEquipsQh[l];
-            playerData.equipsWuxing[s] = playerData.bagEquipsWuxing[l];
-            playerData.bagEquips.RemoveAt(l);
-            playerData.bagEquipsGrade.RemoveAt(l);
-            playerData.bagEquipsQh.RemoveAt(l);
-            playerData.bagEquipsWuxing.RemoveAt(l);
+            playerData.equips[s] = playerData.bagEquips[gridIndex];
+            playerData.equipsGrade[s] = playerData.bagEquipsGrade[gridIndex];
+            playerData.equipsQh[s] = playerData.bagEquipsQh[gridIndex];
+            playerData.equipsWuxing[s] = playerData.bagEquipsWuxing[gridIndex];
+            playerData.bagEquips.RemoveAt(gridIndex);
+            playerData.bagEquipsGrade.RemoveAt(gridIndex);
+            playerData.bagEquipsQh.RemoveAt(gridIndex);
+            playerData.bagEquipsWuxing.RemoveAt(gridIndex);
 
             RefreshBag();
 
@@ -253,22 +253,22 @@ public partial class FightingManager : MonoBehaviour
     public void TakeOffEquipOnClick()
     {
         // The label text "无" is the marker for an empty slot. Any other label text is treated as
-        // worn equipment at index k.
-        if (equipsShow.transform.GetChild(k).GetChild(0).GetComponent<Text>().text != "无")
+        // worn equipment at index equipSlot.
+        if (equipsShow.transform.GetChild(equipSlot).GetChild(0).GetComponent<Text>().text != "无")
         {
-            playerData.bagEquips.Add(playerData.equips[k]);
-            playerData.bagEquipsGrade.Add(playerData.equipsGrade[k]);
-            playerData.bagEquipsQh.Add(playerData.equipsQh[k]);
-            playerData.bagEquipsWuxing.Add(playerData.equipsWuxing[k]);
+            playerData.bagEquips.Add(playerData.equips[equipSlot]);
+            playerData.bagEquipsGrade.Add(playerData.equipsGrade[equipSlot]);
+            playerData.bagEquipsQh.Add(playerData.equipsQh[equipSlot]);
+            playerData.bagEquipsWuxing.Add(playerData.equipsWuxing[equipSlot]);
             // The worn slot is nulled rather than removed so equips keeps one fixed index per
             // slot. The slot's grade, Qh and Wuxing entries stay behind.
-            playerData.equips[k] = null;
+            playerData.equips[equipSlot] = null;
 
             RefreshBag();
 
             // Resetting the label to "无" is what marks the slot empty for later clicks.
-            equipsShow.transform.GetChild(k).GetChild(0).GetComponent<Text>().text = "无";
-            equipsShow.transform.GetChild(k).GetChild(0).GetComponent<Text>().color = Color.white;
+            equipsShow.transform.GetChild(equipSlot).GetChild(0).GetComponent<Text>().text = "无";
+            equipsShow.transform.GetChild(equipSlot).GetChild(0).GetComponent<Text>().color = Color.white;
 
             // Stats are recomputed after the equipment leaves the slot.
             AllPros();
@@ -281,29 +281,29 @@ public partial class FightingManager : MonoBehaviour
     public void Get_k()
     {
         // The loop covers the six equipment slots under equipsShow. If none is the selected
-        // object, k keeps its previous value.
+        // object, equipSlot keeps its previous value.
         for (int i = 0; i < 6; i++)
         {
             if (equipsShow.transform.GetChild(i).gameObject == EventSystem.current.currentSelectedGameObject)
             {
-                k = i;
+                equipSlot = i;
             }
         }
         equipShow.SetActive(true);
 
-        if (equipsShow.transform.GetChild(k).GetChild(0).GetComponent<Text>().text != "无")
+        if (equipsShow.transform.GetChild(equipSlot).GetChild(0).GetComponent<Text>().text != "无")
         {
-            Item equip = playerData.equips[k];
+            Item equip = playerData.equips[equipSlot];
 
             equipShow.transform.GetChild(2).gameObject.SetActive(true);
-            float nProNum = Mathf.Floor(equip.itemProNum * (1 + GetQhUp(playerData.equipsQh[k]) + playerData.equipsGrade[k] * 0.25f));
-            float nnPrice = Mathf.Floor(equip.itemPrice * (1 + GetQhUp(playerData.equipsQh[k]) * 2f + playerData.equipsGrade[k] * 0.5f));
+            float nProNum = Mathf.Floor(equip.itemProNum * (1 + GetQhUp(playerData.equipsQh[equipSlot]) + playerData.equipsGrade[equipSlot] * 0.25f));
+            float nnPrice = Mathf.Floor(equip.itemPrice * (1 + GetQhUp(playerData.equipsQh[equipSlot]) * 2f + playerData.equipsGrade[equipSlot] * 0.5f));
             equipShow.transform.GetChild(0).GetChild(0).GetChild(0).GetChild(0).GetComponent<Text>().text =
-                "【" + equip.itemName + "  + " + playerData.equipsQh[k].ToString() + " 】" +
+                "【" + equip.itemName + "  + " + playerData.equipsQh[equipSlot].ToString() + " 】" +
                 "\n" + "\n" + "装备类别：" + equip.ItemKind() +
                 "\n" + "装备等级：" + equip.itemLevel.ToString() +
-                "\n" + "装备品级：" + playerData.equips[k].ItemGrade(playerData.equipsGrade[k]) +
-                "\n" + "装备五行：" + equip.ItemWuxing(playerData.equipsWuxing[k]) +
+                "\n" + "装备品级：" + playerData.equips[equipSlot].ItemGrade(playerData.equipsGrade[equipSlot]) +
+                "\n" + "装备五行：" + equip.ItemWuxing(playerData.equipsWuxing[equipSlot]) +
                 "\n" + "装备简介：" + equip.itemInfor +
                 "\n" + "==================" +
                 "\n" + "装备属性：" + proNames[equip.itemProKind] + "  +" + (nProNum).ToString() +
@@ -312,23 +312,23 @@ public partial class FightingManager : MonoBehaviour
                 "\n";
 
             Color colorGrade = Color.gray;
-            if (playerData.equipsGrade[k] == 0)
+            if (playerData.equipsGrade[equipSlot] == 0)
             {
                 colorGrade = Color.white;
             }
-            else if (playerData.equipsGrade[k] == 1)
+            else if (playerData.equipsGrade[equipSlot] == 1)
             {
                 colorGrade = Color.blue;
             }
-            else if (playerData.equipsGrade[k] == 2)
+            else if (playerData.equipsGrade[equipSlot] == 2)
             {
                 colorGrade = Color.green;
             }
-            else if (playerData.equipsGrade[k] == 3)
+            else if (playerData.equipsGrade[equipSlot] == 3)
             {
                 colorGrade = Color.yellow;
             }
-            else if (playerData.equipsGrade[k] == 4)
+            else if (playerData.equipsGrade[equipSlot] == 4)
             {
                 colorGrade = Color.red;
             }
@@ -869,14 +869,14 @@ public partial class FightingManager : MonoBehaviour
         {
             // A partial sale decrements the stack, and an exact match removes the entry from both
             // parallel lists.
-            if (sellAmount < playerData.bagItemsAmounts[l])
+            if (sellAmount < playerData.bagItemsAmounts[gridIndex])
             {
-                playerData.bagItemsAmounts[l] -= sellAmount;
+                playerData.bagItemsAmounts[gridIndex] -= sellAmount;
             }
-            else if (sellAmount == playerData.bagItemsAmounts[l])
+            else if (sellAmount == playerData.bagItemsAmounts[gridIndex])
             {
-                playerData.bagItems.RemoveAt(l);
-                playerData.bagItemsAmounts.RemoveAt(l);
+                playerData.bagItems.RemoveAt(gridIndex);
+                playerData.bagItemsAmounts.RemoveAt(gridIndex);
             }
             sellName = "材料";
             // Material price times amount times bonus, truncated to int. For example, a price of
@@ -891,12 +891,12 @@ public partial class FightingManager : MonoBehaviour
             // total is truncated again by the int cast. For example, a base price of 100, GetQhUp
             // returning 0.1 and grade 2 give 100 * (1 + 0.2 + 1.0) = 220, and with up = 1.2 that
             // sells for 264.
-            sellMoney = (int)(Mathf.Floor(itemToBeSell.itemPrice * (1 + GetQhUp(playerData.bagEquipsQh[l]) * 2f + playerData.bagEquipsGrade[l] * 0.5f)) * up);
+            sellMoney = (int)(Mathf.Floor(itemToBeSell.itemPrice * (1 + GetQhUp(playerData.bagEquipsQh[gridIndex]) * 2f + playerData.bagEquipsGrade[gridIndex] * 0.5f)) * up);
             playerData.money += sellMoney;
-            playerData.bagEquips.RemoveAt(l);
-            playerData.bagEquipsGrade.RemoveAt(l);
-            playerData.bagEquipsQh.RemoveAt(l);
-            playerData.bagEquipsWuxing.RemoveAt(l);
+            playerData.bagEquips.RemoveAt(gridIndex);
+            playerData.bagEquipsGrade.RemoveAt(gridIndex);
+            playerData.bagEquipsQh.RemoveAt(gridIndex);
+            playerData.bagEquipsWuxing.RemoveAt(gridIndex);
         }
         smallMessage.transform.GetChild(0).GetComponent<Text>().text = "出售" + sellName + "获得铜钱：" + sellMoney + "个";
         smallMessage.SetActive(true);
@@ -912,7 +912,7 @@ public partial class FightingManager : MonoBehaviour
         {
             // The slider fraction of the stack is truncated toward zero. For example, a stack of 7
             // at value 0.5 sells 3.
-            sellAmount = (int)(playerData.bagItemsAmounts[l] * sellSlider.value);
+            sellAmount = (int)(playerData.bagItemsAmounts[gridIndex] * sellSlider.value);
             sellText.text = sellAmount.ToString();
         }
         else

@@ -378,26 +378,26 @@ public partial class FightingManager : MonoBehaviour
         {
             for (int m = 0; m < 12; m++)
             {
-                // If no slot matches the selected object, n1 keeps its previous value.
+                // If no slot matches the selected object, slotInShop_1 keeps its previous value.
                 if (EventSystem.current.currentSelectedGameObject == shops.transform.GetChild(0).GetChild(2).GetChild(m).gameObject)
                 {
-                    n1 = m;
+                    slotInShop_1 = m;
                 }
             }
-            if (itemsInShop_1[n1].itemKind < 6)
+            if (itemsInShop_1[slotInShop_1].itemKind < 6)
             {
                 
                 // Worked example: price 100, Qh 0, grade 2 gives floor(100 * 2.0) = 200, doubled
                 // to 400 copper.
-                buyPrice = (int)(2*Math.Floor(itemsInShop_1[n1].itemPrice * (1+itemsInShop_1Qh[n1]*0.2f+ itemsInShop_1Grade[n1]*0.5f)));
+                buyPrice = (int)(2*Math.Floor(itemsInShop_1[slotInShop_1].itemPrice * (1+itemsInShop_1Qh[slotInShop_1]*0.2f+ itemsInShop_1Grade[slotInShop_1]*0.5f)));
             }
             else
             {
-                buyPrice = itemsInShop_1[n1].itemPrice * 2;
+                buyPrice = itemsInShop_1[slotInShop_1].itemPrice * 2;
             }
             // A slot counts as sold only by its label reading 已售. Sold slots show no confirm
             // panel.
-            if (shops.transform.GetChild(0).GetChild(2).GetChild(n1).GetChild(0).GetComponent<Text>().text != "已售")
+            if (shops.transform.GetChild(0).GetChild(2).GetChild(slotInShop_1).GetChild(0).GetComponent<Text>().text != "已售")
             {
                 shops.transform.GetChild(0).GetChild(6).GetChild(0).GetComponent<Text>().text = "花"+ buyPrice+"铜钱购买";
                 shops.transform.GetChild(0).GetChild(6).gameObject.SetActive(true);
@@ -424,26 +424,26 @@ public partial class FightingManager : MonoBehaviour
             {
                 if (EventSystem.current.currentSelectedGameObject == shops.transform.GetChild(1).GetChild(2).GetChild(m).gameObject)
                 {
-                    n2 = m;
+                    slotInShop_2 = m;
                 }
             }
-            if (itemsInShop_2[n2].itemKind < 6)
+            if (itemsInShop_2[slotInShop_2].itemKind < 6)
             {                
                 // Worked example: price 1000, Qh 2, grade 3 gives floor(1000 * 2.9 / 20) = 145
                 // gold.
-                buyPrice = (int)(Math.Floor(itemsInShop_2[n2].itemPrice * (1 + itemsInShop_2Qh[n2] * 0.2f + itemsInShop_2Grade[n2] * 0.5f)/20));
+                buyPrice = (int)(Math.Floor(itemsInShop_2[slotInShop_2].itemPrice * (1 + itemsInShop_2Qh[slotInShop_2] * 0.2f + itemsInShop_2Grade[slotInShop_2] * 0.5f)/20));
             }
-            else if (itemsInShop_2[n2].itemName == "千血酒")
+            else if (itemsInShop_2[slotInShop_2].itemName == "千血酒")
             {
                 // Integer division, so prices under 200 (or under 10 on the next branch) cost 0
                 // gold.
-                buyPrice = itemsInShop_2[n2].itemPrice / 200;
+                buyPrice = itemsInShop_2[slotInShop_2].itemPrice / 200;
             }
             else
             {
-                buyPrice = itemsInShop_2[n2].itemPrice / 10;
+                buyPrice = itemsInShop_2[slotInShop_2].itemPrice / 10;
             }
-            if (shops.transform.GetChild(1).GetChild(2).GetChild(n2).GetChild(0).GetComponent<Text>().text != "已售")
+            if (shops.transform.GetChild(1).GetChild(2).GetChild(slotInShop_2).GetChild(0).GetComponent<Text>().text != "已售")
             {
                 shops.transform.GetChild(1).GetChild(6).GetChild(0).GetComponent<Text>().text = "花"+ buyPrice + "金元购买";
                 shops.transform.GetChild(1).GetChild(6).gameObject.SetActive(true);
@@ -464,8 +464,8 @@ public partial class FightingManager : MonoBehaviour
     public void BuyIt()
     {
         // The confirm panel stays open after a purchase, so a slot already marked 已售 is refused here.
-        if ((jsN == 1 && shops.transform.GetChild(0).GetChild(2).GetChild(n1).GetChild(0).GetComponent<Text>().text == "已售")
-            || (jsN == 2 && shops.transform.GetChild(1).GetChild(2).GetChild(n2).GetChild(0).GetComponent<Text>().text == "已售"))
+        if ((jsN == 1 && shops.transform.GetChild(0).GetChild(2).GetChild(slotInShop_1).GetChild(0).GetComponent<Text>().text == "已售")
+            || (jsN == 2 && shops.transform.GetChild(1).GetChild(2).GetChild(slotInShop_2).GetChild(0).GetComponent<Text>().text == "已售"))
         {
             print("已售完");
         }
@@ -473,38 +473,38 @@ public partial class FightingManager : MonoBehaviour
         {
             playerData.money -= buyPrice;
             RefreshMoneyInShop();
-            if (itemsInShop_1[n1].itemKind < 6)
+            if (itemsInShop_1[slotInShop_1].itemKind < 6)
             {
                 // The four bag lists are parallel and are appended together, keeping one grade,
                 // Wuxing and Qh per equipment entry.
-                playerData.bagEquips.Add(itemsInShop_1[n1]);
-                playerData.bagEquipsGrade.Add(itemsInShop_1Grade[n1]);
-                playerData.bagEquipsWuxing.Add(itemsInShop_1Wuxing[n1]);
-                playerData.bagEquipsQh.Add(itemsInShop_1Qh[n1]);
-                shops.transform.GetChild(0).GetChild(2).GetChild(n1).GetChild(0).GetComponent<Text>().text = "已售";
+                playerData.bagEquips.Add(itemsInShop_1[slotInShop_1]);
+                playerData.bagEquipsGrade.Add(itemsInShop_1Grade[slotInShop_1]);
+                playerData.bagEquipsWuxing.Add(itemsInShop_1Wuxing[slotInShop_1]);
+                playerData.bagEquipsQh.Add(itemsInShop_1Qh[slotInShop_1]);
+                shops.transform.GetChild(0).GetChild(2).GetChild(slotInShop_1).GetChild(0).GetComponent<Text>().text = "已售";
             }
             else
             {
-                AddItemToBag(itemsInShop_1[n1]);
-                shops.transform.GetChild(0).GetChild(2).GetChild(n1).GetChild(0).GetComponent<Text>().text = "已售";
+                AddItemToBag(itemsInShop_1[slotInShop_1]);
+                shops.transform.GetChild(0).GetChild(2).GetChild(slotInShop_1).GetChild(0).GetComponent<Text>().text = "已售";
             }
         }
         else if (jsN == 2 && playerData.gold >= buyPrice)
         {
             playerData.gold -= buyPrice;
             RefreshMoneyInShop();
-            if (itemsInShop_2[n2].itemKind < 6)
+            if (itemsInShop_2[slotInShop_2].itemKind < 6)
             {
-                playerData.bagEquips.Add(itemsInShop_2[n2]);
-                playerData.bagEquipsGrade.Add(itemsInShop_2Grade[n2]);
-                playerData.bagEquipsWuxing.Add(itemsInShop_2Wuxing[n2]);
-                playerData.bagEquipsQh.Add(itemsInShop_2Qh[n2]);
-                shops.transform.GetChild(1).GetChild(2).GetChild(n2).GetChild(0).GetComponent<Text>().text = "已售";
+                playerData.bagEquips.Add(itemsInShop_2[slotInShop_2]);
+                playerData.bagEquipsGrade.Add(itemsInShop_2Grade[slotInShop_2]);
+                playerData.bagEquipsWuxing.Add(itemsInShop_2Wuxing[slotInShop_2]);
+                playerData.bagEquipsQh.Add(itemsInShop_2Qh[slotInShop_2]);
+                shops.transform.GetChild(1).GetChild(2).GetChild(slotInShop_2).GetChild(0).GetComponent<Text>().text = "已售";
             }
             else
             {
-                AddItemToBag(itemsInShop_2[n2]);
-                shops.transform.GetChild(1).GetChild(2).GetChild(n2).GetChild(0).GetComponent<Text>().text = "已售";
+                AddItemToBag(itemsInShop_2[slotInShop_2]);
+                shops.transform.GetChild(1).GetChild(2).GetChild(slotInShop_2).GetChild(0).GetComponent<Text>().text = "已售";
             }
         }
         else
@@ -638,7 +638,7 @@ public partial class FightingManager : MonoBehaviour
                 Destroy(enemyJyPanel.transform.GetChild(m).gameObject);
             }
         }
-        num = 1;
+        fightTurn = 1;
         enemysExp = 0;
         isWin = false;
         playerData.isNoRecover = false;
@@ -652,7 +652,7 @@ public partial class FightingManager : MonoBehaviour
         fightingInfor.text = "<color=blue>============战斗即将开始============</color>";
         enemyDatas.Clear();
         enemys.Clear();
-        // Random.Range(1, eNumMax + 1) yields 1 to eNumMax. enemyN must have at least eNumMax
+        // Random.Range(1, eNumMax + 1) yields 1 to eNumMax. enemyNamePrefixes must have at least eNumMax
         // names.
         eNum = UnityEngine.Random.Range(1, eNumMax + 1);
         eNumNow = eNum;
@@ -746,7 +746,7 @@ public partial class FightingManager : MonoBehaviour
                 // This indexes the 5 regular names. The name index also decides the special trait:
                 // 2 gives range 2, 4 gives no-recover, 3 gives beat-back and 1 gives fanTan.
                 int aaa = UnityEngine.Random.Range(0, 5);
-                enemyDatas[m].ename = enemyNames[aaa] + "lv" + (mapNum + 1) + "【" + enemyN[m] + "】";
+                enemyDatas[m].ename = enemyNames[aaa] + "lv" + (mapNum + 1) + "【" + enemyNamePrefixes[m] + "】";
                 if (aaa == 2)
                 {
                     enemyDatas[m].hitRange = 2;
@@ -773,7 +773,7 @@ public partial class FightingManager : MonoBehaviour
                 // There are three boss variants. Variant 1 hits range 3, 0 beats back and 2 blocks
                 // recovery, each at a rate of mapNum.
                 int bbb = UnityEngine.Random.Range(0, 3);
-                enemyDatas[m].ename = enemyBossNames[bbb] + "lv" + (mapNum + 1) + "【" + enemyN[m] + "】";
+                enemyDatas[m].ename = enemyBossNames[bbb] + "lv" + (mapNum + 1) + "【" + enemyNamePrefixes[m] + "】";
                 if (bbb == 1)
                 {
                     enemyDatas[m].hitRange = 3;

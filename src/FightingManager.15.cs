@@ -70,7 +70,7 @@ public partial class FightingManager : MonoBehaviour
 
         #endregion
         ///重置参数
-        num = 1;//计数器
+        fightTurn = 1;//计数器
         // The total is rebuilt from zero in the loop at the end of this method, so the old
         // battle's exp must not remain.
         enemysExp = 0;
@@ -86,7 +86,7 @@ public partial class FightingManager : MonoBehaviour
         enemyDatas.Clear();//敌人数据列表
         ///场上敌人数
         enemys.Clear();//敌人Text列表
-        // Every special zone always fields three enemies. enemyN is indexed by j below, so it
+        // Every special zone always fields three enemies. enemyNamePrefixes is indexed by j below, so it
         // needs at least eNum entries.
         eNum = 3;
         // Counts the enemies still alive and starts equal to the total.
@@ -185,7 +185,7 @@ public partial class FightingManager : MonoBehaviour
                     enemy1.hitRate = 110 + cN * 4;//命中率加成
                     enemy1.getHp = 10 + cN * 6;
                     enemy1.noHitBack = 10 + cN * 4;
-                    enemy1.ename = "金之守卫Lv" + (cN + 1) + "【" + (enemyN[j]) + "】";
+                    enemy1.ename = "金之守卫Lv" + (cN + 1) + "【" + (enemyNamePrefixes[j]) + "】";
                     enemy1.hitRange = 2;
                     enemy1.noRecoverRate = cN;
                     // GetDrops takes the loot table before dropRates is filled. Slot i of drops
@@ -234,7 +234,7 @@ public partial class FightingManager : MonoBehaviour
                     enemy1.noHitBack = 10 + cN;
                     enemy1.noPosion = 90;
                     enemy1.noFanTan = 30;
-                    enemy1.ename = "木之守卫Lv" + (cN + 1) + "【" + (enemyN[j]) + "】";
+                    enemy1.ename = "木之守卫Lv" + (cN + 1) + "【" + (enemyNamePrefixes[j]) + "】";
                     enemy1.hitRange = 1;
                     enemy1.noRecoverRate = Mathf.Floor(cN / 2);
                     enemy1.GetDrops(dropItems);
@@ -280,7 +280,7 @@ public partial class FightingManager : MonoBehaviour
                     enemy1.noHitBack = 10 + cN;
                     enemy1.noPosion = 20;
                     enemy1.noFanTan = 99;
-                    enemy1.ename = "水之守卫Lv" + (cN + 1) + "【" + (enemyN[j]) + "】";
+                    enemy1.ename = "水之守卫Lv" + (cN + 1) + "【" + (enemyNamePrefixes[j]) + "】";
                     enemy1.hitRange = 2;
                     enemy1.GetDrops(dropItems);
                     enemy1.dropRates = new float[] { 100, 100, 100, 100, 100, 100, 100 };
@@ -325,7 +325,7 @@ public partial class FightingManager : MonoBehaviour
                     enemy1.noHitBack = 10 + cN;
                     enemy1.noPosion = 80;
                     enemy1.noFanTan = 90;
-                    enemy1.ename = "火之守卫Lv" + (cN + 1) + "【" + (enemyN[j]) + "】";
+                    enemy1.ename = "火之守卫Lv" + (cN + 1) + "【" + (enemyNamePrefixes[j]) + "】";
                     enemy1.hitRange = 1;
                     enemy1.noRecoverRate = Mathf.Floor(cN / 2);
                     enemy1.GetDrops(dropItems);
@@ -370,7 +370,7 @@ public partial class FightingManager : MonoBehaviour
                     enemy1.noHitBack = 10 + cN;
                     enemy1.noPosion = 10;
                     enemy1.noFanTan = 20;
-                    enemy1.ename = "土之守卫Lv" + (cN + 1) + "【" + (enemyN[j]) + "】";
+                    enemy1.ename = "土之守卫Lv" + (cN + 1) + "【" + (enemyNamePrefixes[j]) + "】";
                     enemy1.hitRange = 1;
                     enemy1.GetDrops(dropItems);
                     enemy1.dropRates = new float[] { 100, 100, 100, 100, 100, 100, 100 };
@@ -465,7 +465,7 @@ public partial class FightingManager : MonoBehaviour
                     enemy1.noHitBack = 10 + cN;
                     enemy1.noPosion = 20;
                     enemy1.noFanTan = 20;
-                    enemy1.ename = "聚宝阁守卫Lv" + (cN + 1) + "【" + (enemyN[j]) + "】";
+                    enemy1.ename = "聚宝阁守卫Lv" + (cN + 1) + "【" + (enemyNamePrefixes[j]) + "】";
                     enemy1.hitRange = 2;
                     enemy1.noRecoverRate = Mathf.Floor(cN / 2);
                     enemy1.GetDrops(dropItems);
@@ -559,7 +559,7 @@ public partial class FightingManager : MonoBehaviour
                     enemy1.noHitBack = 10 + cN;
                     enemy1.noPosion = 10;
                     enemy1.noFanTan = 30;
-                    enemy1.ename = "木人巷守卫Lv" + (cN + 1) + "【" + (enemyN[j]) + "】";
+                    enemy1.ename = "木人巷守卫Lv" + (cN + 1) + "【" + (enemyNamePrefixes[j]) + "】";
                     enemy1.hitRange = 2;
                     enemy1.noRecoverRate = Mathf.Floor(cN / 2);
                     enemy1.GetDrops(dropItems);

@@ -580,8 +580,8 @@ public partial class FightingManager : MonoBehaviour
                     tempS = tempS.Substring(0, i + 1);
                 }
             }
-            // Lines are prefixed with 【num】, so the newest entry is always first.
-            fightingInfor.text = "【" + (num).ToString() + "】" + s + "\n" + tempS;
+            // Lines are prefixed with 【fightTurn】, so the newest entry is always first.
+            fightingInfor.text = "【" + (fightTurn).ToString() + "】" + s + "\n" + tempS;
         }
         if (isFightJy)
         {
@@ -603,7 +603,7 @@ public partial class FightingManager : MonoBehaviour
                     tempS = tempS.Substring(0, i + 1);
                 }
             }
-            fightingInforJy.text = "【" + (num).ToString() + "】" + s + "\n" + tempS;
+            fightingInforJy.text = "【" + (fightTurn).ToString() + "】" + s + "\n" + tempS;
         }
     }
     #endregion

@@ -679,10 +679,10 @@ public partial class FightingManager : MonoBehaviour
                         
                     }
                 }
-                // The gauge restarts only after a strike has fully resolved. num counts completed
+                // The gauge restarts only after a strike has fully resolved. fightTurn counts completed
                 // attack rounds.
                 playerTime = 0;
-                num++;
+                fightTurn++;
             }
         }
     }

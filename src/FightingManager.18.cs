@@ -273,7 +273,7 @@ public partial class FightingManager : MonoBehaviour {
 
 				// The gauge resets after every attack, hit or miss.
 				kuileiOn.eTime = 0;
-				num++;
+				fightTurn++;
 			}
 		}
 	}

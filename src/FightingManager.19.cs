@@ -887,8 +887,8 @@ public partial class FightingManager : MonoBehaviour
 
                     #endregion
 
-                    // num counts every enemy attack turn, including misses.
-                    num++;
+                    // fightTurn counts every enemy attack turn, including misses.
+                    fightTurn++;
                 }
 
                 #endregion

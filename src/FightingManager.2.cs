@@ -73,8 +73,8 @@ public partial class FightingManager : MonoBehaviour {
             readyToUp.transform.GetChild(6).GetComponent<Text>().text = "当前拥有铜钱：" + playerData.money;
             // cailiaoName is indexed by itemLevel - 1, so itemLevel must be at least 1 and no
             // greater than the table length.
-            it = cailiaoName[playerData.equips[equipUpNum].itemLevel - 1];
-            readyToUp.transform.GetChild(9).GetComponent<Text>().text = "当前拥有【" + it + "】：" + UpCailiaoAmountInBag(it).ToString();
+            upCailiaoName = cailiaoName[playerData.equips[equipUpNum].itemLevel - 1];
+            readyToUp.transform.GetChild(9).GetComponent<Text>().text = "当前拥有【" + upCailiaoName + "】：" + UpCailiaoAmountInBag(upCailiaoName).ToString();
             if (playerData.equipsQh[equipUpNum] < 10)
             {
                 readyToUp.transform.GetChild(1).GetComponent<Text>().text = "准备将【" + playerData.equips[equipUpNum].itemName + " +" + playerData.equipsQh[equipUpNum].ToString() + "】强化提升一级";
@@ -85,7 +85,7 @@ public partial class FightingManager : MonoBehaviour {
                 // Material is 4 × (level + 1) reduced by dazaoNeedDown, rounded up. For example,
                 // +3 with 0.25 gives 4 × 4 × 0.75 = 12.
                 upCailiaoNum = (int)Mathf.Ceil(4 * (playerData.equipsQh[equipUpNum] + 1) * (1 - playerData.dazaoNeedDown));
-                readyToUp.transform.GetChild(10).GetComponent<Text>().text = "强化所需【" + it + "】：" + upCailiaoNum.ToString();
+                readyToUp.transform.GetChild(10).GetComponent<Text>().text = "强化所需【" + upCailiaoName + "】：" + upCailiaoNum.ToString();
                 int exp = playerData.equips[equipUpNum].itemLevel * 5 + playerData.equipsGrade[equipUpNum] * 5
                     + playerData.equipsQh[equipUpNum] * playerData.equipsQh[equipUpNum] * 5;
                 readyToUp.transform.GetChild(11).GetComponent<Text>().text = "强化成功将获得打造经验值：" + exp.ToString();
@@ -94,7 +94,7 @@ public partial class FightingManager : MonoBehaviour {
             {
                 readyToUp.transform.GetChild(1).GetComponent<Text>().text = "装备已经强化满级，不可再强化！";
                 readyToUp.transform.GetChild(7).GetComponent<Text>().text = "强化所需铜钱：0";
-                readyToUp.transform.GetChild(10).GetComponent<Text>().text = "强化所需【" + it + "】：0";
+                readyToUp.transform.GetChild(10).GetComponent<Text>().text = "强化所需【" + upCailiaoName + "】：0";
             }
         }
         else
@@ -105,7 +105,7 @@ public partial class FightingManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Relies on equipUpNum, upR, upCost, upCailiaoNum and it as last set by ReadyToUpEquip, so
+    /// Relies on equipUpNum, upR, upCost, upCailiaoNum and upCailiaoName as last set by ReadyToUpEquip, so
     /// that panel must have been opened for this slot first; after an attempt they are worked out
     /// again for the new level.
     /// </summary>
@@ -113,7 +113,7 @@ public partial class FightingManager : MonoBehaviour {
     {
         if (playerData.equipsQh[equipUpNum] < 10)
         {
-            if (playerData.money >= upCost && UpCailiaoAmountInBag(it) >= upCailiaoNum)
+            if (playerData.money >= upCost && UpCailiaoAmountInBag(upCailiaoName) >= upCailiaoNum)
             {
                 // Copper and material are spent before the roll, so they are lost whether the
                 // attempt succeeds or fails.
@@ -122,7 +122,7 @@ public partial class FightingManager : MonoBehaviour {
                 // When the stack is used up exactly, the entry is removed from bagItems and
                 // bagItemsAmounts at the same index so the two lists stay parallel. Otherwise only
                 // the amount drops.
-                if (UpCailiaoAmountInBag(it) == upCailiaoNum)
+                if (UpCailiaoAmountInBag(upCailiaoName) == upCailiaoNum)
                 {
                     playerData.bagItems.RemoveAt(upCailiaoIdInBag);
                     playerData.bagItemsAmounts.RemoveAt(upCailiaoIdInBag);

@@ -14,7 +14,7 @@ public partial class FightingManager : MonoBehaviour
     int lpDropRate = 200;//1000 * x
     float length = 60;
     bool isFighting = true;//控制战斗开始结束，用于战斗地图已打赢状态下让Update停止刷新
-    string[] enemyN = new string[] { "甲", "乙", "丙", "丁", "戊" };//怪物名称前缀
+    string[] enemyNamePrefixes = new string[] { "甲", "乙", "丙", "丁", "戊" };//怪物名称前缀
     string[] proNames = new string[] { "速度", "生命", "攻击", "防御", "命中率", "暴击率", "闪避率", "抗爆",
         "攻击范围","伤害增幅","击退概率","无视防御概率","毒伤害","吸血","生命恢复","暴击倍率","反弹系数","减伤系数",
 "价格加成","掉落加成","历练加成","击退时间","击退抵抗","毒抗","反弹抵抗","禁疗概率"};

@@ -36,10 +36,10 @@ public partial class FightingManager : MonoBehaviour
     public Button buttonEquipToBag;
 
     public Button bInPutPname;
-    int l;
+    int gridIndex;
 
     string bagName;
-    int k;
+    int equipSlot;
 
     Item itemToBeSell;
     public AllItems allItems;
@@ -65,7 +65,7 @@ public partial class FightingManager : MonoBehaviour
     public Text fightingInfor;
     int levelUpExp;
 
-    int num;
+    int fightTurn;
 
     public GameObject enemytext, enemyPanel;
     int eNum;
@@ -127,7 +127,7 @@ public partial class FightingManager : MonoBehaviour
     int equipUpNum;
     int upR,upCost,upCailiaoNum,upCailiaoIdInBag;
   
-    string it;
+    string upCailiaoName;
 
     public GameObject danyaoButtons,readyToMakeDanyao;
     int dyN;
@@ -135,7 +135,7 @@ public partial class FightingManager : MonoBehaviour
     Item[] danyao;
 
     public GameObject shops;
-    int n1,n2;
+    int slotInShop_1,slotInShop_2;
 
     int jsN;
 
