@@ -383,7 +383,7 @@ public partial class FightingManager : MonoBehaviour
             menpaiSkills_8.transform.parent.parent.parent.parent.GetChild(2).GetChild(0).GetComponent<Text>().text = "当前历练：" + playerData.exp.ToString();
             // Experience readout on the player panel in the form "current/needed for next player
             // level".
-            playertext.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
+            playertext.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
             playertext.transform.GetChild(3).GetComponent<Slider>().value = (float)playerData.exp / levelUpExp;
         }
         else

@@ -793,7 +793,7 @@ public partial class FightingManager : MonoBehaviour
             LeaveTimeGetEquips(wp);
 
             moneyShow.text = playerData.money.ToString();
-            playertext.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
+            playertext.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
             playertext.transform.GetChild(3).GetComponent<Slider>().value = (float)playerData.exp / levelUpExp;
         }
 

@@ -221,15 +221,15 @@ public partial class FightingManager : MonoBehaviour
         bInPutPname.transform.parent.parent.GetChild(0).GetComponent<Text>().text = playerData.pname;   //更新玩家显示名字
 
         //刷新角色升级经验信息
-        playertext.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp + "/" + levelUpExp;
+        playertext.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp + "/" + levelUpExp;
         // The cast to float keeps this division from truncating to 0 before the slider gets its
         // fraction.
         playertext.transform.GetChild(3).GetComponent<Slider>().value = (float)playerData.exp / levelUpExp;
         //刷新角色名和血蓝量
         playertext.transform.GetChild(6).GetComponent<Text>().text = playerData.pname + "【" + bigLevelName + "】";
-        playertext.transform.GetChild(0).transform.GetComponent<Slider>().value = 1;
-        playertext.transform.GetChild(1).transform.GetComponent<Text>().text = playerData.hp + "/" + playerData.ProNums[1];
-        playertext.transform.GetChild(2).transform.GetComponent<Slider>().value = 0;
+        playertext.transform.GetChild(0).GetComponent<Slider>().value = 1;
+        playertext.transform.GetChild(1).GetComponent<Text>().text = playerData.hp + "/" + playerData.ProNums[1];
+        playertext.transform.GetChild(2).GetComponent<Slider>().value = 0;
 
         // The guide panel is shown only to a fresh character, with level 0 and exp 0.
         if (playerData.level == 0 && playerData.exp == 0)       //新手引导
@@ -419,7 +419,7 @@ public partial class FightingManager : MonoBehaviour
                 giftShow.transform.GetChild(0).GetComponent<Text>().text = "兑换礼包成功，获得历练：1000！";
                 giftShow.SetActive(true);
                 //刷新角色升级经验信息
-                playertext.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp + "/" + levelUpExp;
+                playertext.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp + "/" + levelUpExp;
                 playertext.transform.GetChild(3).GetComponent<Slider>().value = (float)playerData.exp / levelUpExp;
                 playerData.getGifts[0] = true;
             }
@@ -437,7 +437,7 @@ public partial class FightingManager : MonoBehaviour
                 giftShow.transform.GetChild(0).GetComponent<Text>().text = "兑换礼包成功，获得历练：5000！";
                 giftShow.SetActive(true);
                 //刷新角色升级经验信息
-                playertext.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp + "/" + levelUpExp;
+                playertext.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp + "/" + levelUpExp;
                 playertext.transform.GetChild(3).GetComponent<Slider>().value = (float)playerData.exp / levelUpExp;
                 playerData.getGifts[1] = true;
             }
@@ -622,7 +622,7 @@ public partial class FightingManager : MonoBehaviour
                 GameObject bag = Instantiate(bagGrid);                              //实例化消耗品背包格子对象
                 bag.transform.SetParent(bagItemShow.transform);                     //实例对象设置为消耗品背包容器子物体
                 bagItemGrids.Add(bag);                                              //添加到消耗品背包格子集合
-                bagItemGrids[i].transform.GetChild(0).transform.GetComponent<Text>().text = playerData.bagItems[i].itemName;    //物品名称
+                bagItemGrids[i].transform.GetChild(0).GetComponent<Text>().text = playerData.bagItems[i].itemName;    //物品名称
                 // Grades outside 0..4 stay gray.
                 Color c = Color.gray;
                 if (playerData.bagItems[i].itemGrade == 0)      //物品颜色处理   0灰(白)  1蓝  2绿  3黄  4红
@@ -645,9 +645,9 @@ public partial class FightingManager : MonoBehaviour
                 {
                     c = Color.red;
                 }
-                bagItemGrids[i].transform.GetChild(0).transform.GetComponent<Text>().color = c;
-                bagItemGrids[i].transform.GetChild(1).transform.GetComponent<Text>().text = playerData.bagItemsAmounts[i].ToString();     //物品数量
-                bagItemGrids[i].transform.GetChild(2).transform.GetComponent<Text>().text = playerData.bagItems[i].ItemKind();           //物品类型
+                bagItemGrids[i].transform.GetChild(0).GetComponent<Text>().color = c;
+                bagItemGrids[i].transform.GetChild(1).GetComponent<Text>().text = playerData.bagItemsAmounts[i].ToString();     //物品数量
+                bagItemGrids[i].transform.GetChild(2).GetComponent<Text>().text = playerData.bagItems[i].ItemKind();           //物品类型
             }
             // Listeners are attached by walking bagItemShow's children. Because the old children
             // are only removed at frame end, they are counted here too.
@@ -667,28 +667,28 @@ public partial class FightingManager : MonoBehaviour
                 bagEquipGrids.Add(bag);
                 // The element label comes from bagEquipsWuxing at the same index, so that list
                 // must be at least as long as bagEquips.
-                bagEquipGrids[i].transform.GetChild(0).transform.GetComponent<Text>().text = playerData.bagEquips[i].itemName + "【" + playerData.bagEquips[i].ItemWuxing(playerData.bagEquipsWuxing[i]) + "】";       //物品名称
+                bagEquipGrids[i].transform.GetChild(0).GetComponent<Text>().text = playerData.bagEquips[i].itemName + "【" + playerData.bagEquips[i].ItemWuxing(playerData.bagEquipsWuxing[i]) + "】";       //物品名称
                 // Any grade outside 0..4 keeps the prefab's text color.
                 switch (playerData.bagEquipsGrade[i])       //0灰(白)  1蓝  2绿  3黄  4红
                 {
                     case 0:
-                        bagEquipGrids[i].transform.GetChild(0).transform.GetComponent<Text>().color = Color.white;
+                        bagEquipGrids[i].transform.GetChild(0).GetComponent<Text>().color = Color.white;
                         break;
                     case 1:
-                        bagEquipGrids[i].transform.GetChild(0).transform.GetComponent<Text>().color = Color.blue;
+                        bagEquipGrids[i].transform.GetChild(0).GetComponent<Text>().color = Color.blue;
                         break;
                     case 2:
-                        bagEquipGrids[i].transform.GetChild(0).transform.GetComponent<Text>().color = Color.green;
+                        bagEquipGrids[i].transform.GetChild(0).GetComponent<Text>().color = Color.green;
                         break;
                     case 3:
-                        bagEquipGrids[i].transform.GetChild(0).transform.GetComponent<Text>().color = Color.yellow;
+                        bagEquipGrids[i].transform.GetChild(0).GetComponent<Text>().color = Color.yellow;
                         break;
                     case 4:
-                        bagEquipGrids[i].transform.GetChild(0).transform.GetComponent<Text>().color = Color.red;
+                        bagEquipGrids[i].transform.GetChild(0).GetComponent<Text>().color = Color.red;
                         break;
                 }      
-                bagEquipGrids[i].transform.GetChild(1).transform.GetComponent<Text>().text = "+" + playerData.bagEquipsQh[i];     //装备强化级数
-                bagEquipGrids[i].transform.GetChild(2).transform.GetComponent<Text>().text = playerData.bagEquips[i].ItemKind();       //物品类型
+                bagEquipGrids[i].transform.GetChild(1).GetComponent<Text>().text = "+" + playerData.bagEquipsQh[i];     //装备强化级数
+                bagEquipGrids[i].transform.GetChild(2).GetComponent<Text>().text = playerData.bagEquips[i].ItemKind();       //物品类型
             }
             for (int i = 0; i < bagEquipShow.transform.childCount; i++)     //点击按钮
             {
@@ -706,27 +706,27 @@ public partial class FightingManager : MonoBehaviour
                 ckEquipGrids.Add(bag);
                 // The storage lists ckEquipsWuxing, ckEquipsGrade and ckEquipsQh are read by the
                 // same index as ckEquips and must match its length.
-                ckEquipGrids[i].transform.GetChild(0).transform.GetComponent<Text>().text = playerData.ckEquips[i].itemName + "【" + playerData.ckEquips[i].ItemWuxing(playerData.ckEquipsWuxing[i]) + "】";       //物品名称
+                ckEquipGrids[i].transform.GetChild(0).GetComponent<Text>().text = playerData.ckEquips[i].itemName + "【" + playerData.ckEquips[i].ItemWuxing(playerData.ckEquipsWuxing[i]) + "】";       //物品名称
                 switch (playerData.ckEquipsGrade[i])        //0灰(白)  1蓝  2绿  3黄  4红
                 {
                     case 0:
-                        ckEquipGrids[i].transform.GetChild(0).transform.GetComponent<Text>().color = Color.white;
+                        ckEquipGrids[i].transform.GetChild(0).GetComponent<Text>().color = Color.white;
                         break;
                     case 1:
-                        ckEquipGrids[i].transform.GetChild(0).transform.GetComponent<Text>().color = Color.blue;
+                        ckEquipGrids[i].transform.GetChild(0).GetComponent<Text>().color = Color.blue;
                         break;
                     case 2:
-                        ckEquipGrids[i].transform.GetChild(0).transform.GetComponent<Text>().color = Color.green;
+                        ckEquipGrids[i].transform.GetChild(0).GetComponent<Text>().color = Color.green;
                         break;
                     case 3:
-                        ckEquipGrids[i].transform.GetChild(0).transform.GetComponent<Text>().color = Color.yellow;
+                        ckEquipGrids[i].transform.GetChild(0).GetComponent<Text>().color = Color.yellow;
                         break;
                     case 4:
-                        ckEquipGrids[i].transform.GetChild(0).transform.GetComponent<Text>().color = Color.red;
+                        ckEquipGrids[i].transform.GetChild(0).GetComponent<Text>().color = Color.red;
                         break;
                 }
-                ckEquipGrids[i].transform.GetChild(1).transform.GetComponent<Text>().text = "+" + playerData.ckEquipsQh[i];     //装备强化级数
-                ckEquipGrids[i].transform.GetChild(2).transform.GetComponent<Text>().text = playerData.ckEquips[i].ItemKind();   //物品种类
+                ckEquipGrids[i].transform.GetChild(1).GetComponent<Text>().text = "+" + playerData.ckEquipsQh[i];     //装备强化级数
+                ckEquipGrids[i].transform.GetChild(2).GetComponent<Text>().text = playerData.ckEquips[i].ItemKind();   //物品种类
             }
             for (int i = 0; i < ckEquipShow.transform.childCount; i++)
             {
@@ -735,7 +735,7 @@ public partial class FightingManager : MonoBehaviour
         }
 
         //刷新金币和铜钱显示
-        moneyShow.gameObject.transform.parent.parent.GetChild(4).GetChild(1).GetComponent<Text>().text = playerData.gold.ToString();
+        moneyShow.transform.parent.parent.GetChild(4).GetChild(1).GetComponent<Text>().text = playerData.gold.ToString();
         moneyShow.text = playerData.money.ToString();           //铜钱数量
 
     }

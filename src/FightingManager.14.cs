@@ -646,9 +646,9 @@ public partial class FightingManager : MonoBehaviour
         playertextJy.transform.GetChild(5).gameObject.SetActive(false);
         KuileiToFight();
         playerData.hp = playerData.ProNums[1];
-        playertext.transform.GetChild(0).transform.GetComponent<Slider>().value = 1;
-        playertext.transform.GetChild(1).transform.GetComponent<Text>().text = playerData.hp.ToString() + "/" + playerData.ProNums[1];
-        playertext.transform.GetChild(2).transform.GetComponent<Slider>().value = 0;
+        playertext.transform.GetChild(0).GetComponent<Slider>().value = 1;
+        playertext.transform.GetChild(1).GetComponent<Text>().text = playerData.hp.ToString() + "/" + playerData.ProNums[1];
+        playertext.transform.GetChild(2).GetComponent<Slider>().value = 0;
         fightingInfor.text = "<color=blue>============战斗即将开始============</color>";
         enemyDatas.Clear();
         enemys.Clear();

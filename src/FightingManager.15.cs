@@ -55,17 +55,17 @@ public partial class FightingManager : MonoBehaviour
 
         // 更新文字
         // 获取玩家文本信息number3---经验文本
-        playertextJy.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
+        playertextJy.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
         // 获取玩家文本信息number3---经验进度条
         playertextJy.transform.GetChild(3).GetComponent<Slider>().value = (float)playerData.exp / levelUpExp;
         // 获取玩家文本信息number6---玩家区间文本
         playertextJy.transform.GetChild(6).GetComponent<Text>().text = playerData.pname+ "【" + bigLevelName + "】";
         // 获取玩家文本信息number0---血量条更新
-        playertextJy.transform.GetChild(0).transform.GetComponent<Slider>().value = 1f;
+        playertextJy.transform.GetChild(0).GetComponent<Slider>().value = 1f;
         // 获取玩家文本信息number1---血量文本
-        playertextJy.transform.GetChild(1).transform.GetComponent<Text>().text = playerData.hp.ToString() + "/" + playerData.ProNums[1].ToString();
+        playertextJy.transform.GetChild(1).GetComponent<Text>().text = playerData.hp.ToString() + "/" + playerData.ProNums[1].ToString();
         // 获取玩家文本信息number2---怒气更新
-        playertextJy.transform.GetChild(2).transform.GetComponent<Slider>().value = 0f;
+        playertextJy.transform.GetChild(2).GetComponent<Slider>().value = 0f;
 
 
         #endregion

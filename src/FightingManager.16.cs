@@ -173,7 +173,7 @@ public partial class FightingManager : MonoBehaviour
                 // Child 3 of the player card is the experience slider, and its child 4 is the
                 // "exp/threshold" label. The slider takes a float ratio, which is why exp is
                 // multiplied by 1f.
-                playertext.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
+                playertext.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
                 playertext.transform.GetChild(3).GetComponent<Slider>().value = playerData.exp * 1f / levelUpExp;
                 playertext.transform.GetChild(6).GetComponent<Text>().text = playerData.pname + "【" + bigLevelName + "】";
             }
@@ -184,7 +184,7 @@ public partial class FightingManager : MonoBehaviour
                 fightingInforJy.text = "<color=yellow>----------------------------</color>" + "\n" + fightingInforJy.text;
                 fightingInforJy.text = "<color=yellow>--【恭喜】【等级提升一级】--</color>" + "\n" + fightingInforJy.text;
                 fightingInforJy.text = "<color=yellow>----------------------------</color>" + "\n" + fightingInforJy.text;
-                playertextJy.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
+                playertextJy.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
                 playertextJy.transform.GetChild(3).GetComponent<Slider>().value = playerData.exp * 1f / levelUpExp;
                 playertextJy.transform.GetChild(6).GetComponent<Text>().text = playerData.pname + "【" + bigLevelName + "】";
             }
@@ -270,7 +270,7 @@ public partial class FightingManager : MonoBehaviour
             fightingInfor.text = "<color=red>--------敌人已经全部死亡--------</color>" + "\n" + fightingInfor.text;
             fightingInfor.text = "<color=red>------------战斗胜利------------</color>" + "\n" + fightingInfor.text;
             fightingInfor.text = "<color=red>【" + playerData.pname + "】获得[" + tempI.ToString() + "点]历练值</color>" + "\n" + fightingInfor.text;
-            playertext.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
+            playertext.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
             playertext.transform.GetChild(3).GetComponent<Slider>().value = playerData.exp * 1f / levelUpExp;
             // Invoke finds the method by its string name after one second, so renaming
             // RefreshEnemy breaks this call without a compile error.
@@ -281,7 +281,7 @@ public partial class FightingManager : MonoBehaviour
             fightingInforJy.text = "<color=red>--------敌人已经全部死亡--------</color>" + "\n" + fightingInforJy.text;
             fightingInforJy.text = "<color=red>------------战斗胜利------------</color>" + "\n" + fightingInforJy.text;
             fightingInforJy.text = "<color=red>【" + playerData.pname + "】获得[" + tempI.ToString() + "点]历练值</color>" + "\n" + fightingInforJy.text;
-            playertextJy.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
+            playertextJy.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
             playertextJy.transform.GetChild(3).GetComponent<Slider>().value = playerData.exp * 1f / levelUpExp;
             // Only one elite mode is expected to be active at a time. A win spends one of the 20
             // daily attempts, while a loss spends none.
@@ -396,7 +396,7 @@ public partial class FightingManager : MonoBehaviour
             // All three are shown at zero until the respawn.
             playertext.transform.GetChild(0).GetComponent<Slider>().value = 0;
             playertext.transform.GetChild(1).GetComponent<Text>().text = "0 /" + playerData.ProNums[1].ToString();
-            playertext.transform.GetChild(2).transform.GetComponent<Slider>().value = 0;
+            playertext.transform.GetChild(2).GetComponent<Slider>().value = 0;
             fightingInfor.text = "<color=red>----【" + playerData.pname + "】已经死亡----</color>" + "\n" + fightingInfor.text;
             fightingInfor.text = "<color=red>------------战斗结束------------</color>" + "\n" + fightingInfor.text;
             fightingInfor.text = "<color=red>------------即将复活------------</color>" + "\n" + fightingInfor.text;
@@ -405,7 +405,7 @@ public partial class FightingManager : MonoBehaviour
         {
             playertextJy.transform.GetChild(0).GetComponent<Slider>().value = 0;
             playertextJy.transform.GetChild(1).GetComponent<Text>().text = "0 /" + playerData.ProNums[1].ToString();
-            playertextJy.transform.GetChild(2).transform.GetComponent<Slider>().value = 0;
+            playertextJy.transform.GetChild(2).GetComponent<Slider>().value = 0;
             fightingInforJy.text = "<color=red>----【" + playerData.pname + "】已经死亡----</color>" + "\n" + fightingInforJy.text;
             fightingInforJy.text = "<color=red>------------战斗结束------------</color>" + "\n" + fightingInforJy.text;
             fightingInforJy.text = "<color=red>------------即将复活------------</color>" + "\n" + fightingInforJy.text;

@@ -418,7 +418,7 @@ public partial class FightingManager : MonoBehaviour {
                 playerData.money -= int.Parse(moneyOfJoinMenpai_1.text);
                 // The sect name is taken from the display text. LeaveMenpai later compares against
                 // that same text.
-                playerData.menpai = menPaisShow.transform.GetChild(1).GetChild(0).transform.GetComponent<Text>().text;
+                playerData.menpai = menPaisShow.transform.GetChild(1).GetChild(0).GetComponent<Text>().text;
                 menPaisShow.transform.parent.parent.parent.parent.GetChild(1).GetChild(1).GetComponent<Text>().text = playerData.menpai;
                 moneyShow.text = playerData.money.ToString();
                 AllPros();
@@ -468,7 +468,7 @@ public partial class FightingManager : MonoBehaviour {
                     playerData.bagEquipsGrade.RemoveAt(id);
                     playerData.bagEquipsQh.RemoveAt(id);
                     playerData.bagEquipsWuxing.RemoveAt(id);
-                    playerData.menpai = menPaisShow.transform.GetChild(2).GetChild(0).transform.GetComponent<Text>().text;
+                    playerData.menpai = menPaisShow.transform.GetChild(2).GetChild(0).GetComponent<Text>().text;
                     menPaisShow.transform.parent.parent.parent.parent.GetChild(1).GetChild(1).GetComponent<Text>().text = playerData.menpai;
                     moneyShow.text = playerData.money.ToString();
                     AllPros();
@@ -504,7 +504,7 @@ public partial class FightingManager : MonoBehaviour {
                 if (FindGiftsAndClear(3, 5, 1, 5))
                 {
                     playerData.money -= 100000;
-                    playerData.menpai = menPaisShow.transform.GetChild(3).GetChild(0).transform.GetComponent<Text>().text;
+                    playerData.menpai = menPaisShow.transform.GetChild(3).GetChild(0).GetComponent<Text>().text;
                     menPaisShow.transform.parent.parent.parent.parent.GetChild(1).GetChild(1).GetComponent<Text>().text = playerData.menpai;
                     moneyShow.text = playerData.money.ToString();
                     smallMessage.transform.GetChild(0).GetComponent<Text>().text = "你加入了【" + playerData.menpai + "】";
@@ -537,7 +537,7 @@ public partial class FightingManager : MonoBehaviour {
                 if (FindGiftsAndClear(5, 5, 1, 4))
                 {
                     playerData.money -= 300000;
-                    playerData.menpai = menPaisShow.transform.GetChild(4).GetChild(0).transform.GetComponent<Text>().text;
+                    playerData.menpai = menPaisShow.transform.GetChild(4).GetChild(0).GetComponent<Text>().text;
                     menPaisShow.transform.parent.parent.parent.parent.GetChild(1).GetChild(1).GetComponent<Text>().text = playerData.menpai;
                     moneyShow.text = playerData.money.ToString();
                     smallMessage.transform.GetChild(0).GetComponent<Text>().text = "你加入了【" + playerData.menpai + "】";

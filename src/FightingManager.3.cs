@@ -327,7 +327,7 @@ public partial class FightingManager : MonoBehaviour
         // This refresh runs on every path, including refusals, so the experience label, bar text
         // and slider always match playerData.exp after a click.
         menpaiSkills_1.transform.parent.parent.parent.parent.GetChild(2).GetChild(0).GetComponent<Text>().text = "当前历练：" + playerData.exp.ToString();
-        playertext.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp;
+        playertext.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp;
         // The cast to float keeps the fill fraction from being cut to 0 by integer division. For
         // example, 150 / 200 gives 0.75.
         playertext.transform.GetChild(3).GetComponent<Slider>().value = (float)playerData.exp / levelUpExp;

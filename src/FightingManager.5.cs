@@ -229,7 +229,7 @@ public partial class FightingManager : MonoBehaviour
         // Child 3 of playertext holds a Slider, and its child 4 holds the "exp/levelUpExp" label.
         // The bar fill is exp / levelUpExp, e.g. 300 / 1200 = 0.25. The cast to float avoids
         // integer division to 0. levelUpExp of 0 gives Infinity or NaN.
-        playertext.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
+        playertext.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
         playertext.transform.GetChild(3).GetComponent<Slider>().value = (float)playerData.exp / levelUpExp;
     }
 

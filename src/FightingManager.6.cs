@@ -241,7 +241,7 @@ public partial class FightingManager : MonoBehaviour
         // Runs on every path, including failures, so the exp label, bar text and slider always
         // show the current exp.
         menpaiSkills_3.transform.parent.parent.parent.parent.GetChild(2).GetChild(0).GetComponent<Text>().text = "当前历练：" + playerData.exp.ToString();
-        playertext.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
+        playertext.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
         // The cast to float avoids integer division, which would leave the slider at 0 below a
         // full bar. For example, 50 / 200 gives 0.25. If levelUpExp is 0, the value is infinity or
         // NaN.

@@ -261,7 +261,7 @@ public partial class FightingManager : MonoBehaviour
         menpaiSkills_4.transform.parent.parent.parent.parent.GetChild(2).GetChild(0).GetComponent<Text>().text = "当前历练：" + playerData.exp;
         // The exp display is refreshed on every path, including failed attempts, where exp is
         // unchanged.
-        playertext.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp + "/" + levelUpExp;
+        playertext.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp + "/" + levelUpExp;
         // The cast to float avoids integer division. For example, 150 / 600 gives 0.25 rather than
         // 0.
         playertext.transform.GetChild(3).GetComponent<Slider>().value = (float)playerData.exp / levelUpExp;

@@ -217,7 +217,7 @@ public partial class FightingManager : MonoBehaviour
         // This runs on every path, failures included, so the exp text, bar and label always match
         // playerData.exp after a click.
         menpaiSkills_5.transform.parent.parent.parent.parent.GetChild(2).GetChild(0).GetComponent<Text>().text = "当前历练：" + playerData.exp.ToString();
-        playertext.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
+        playertext.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
         // The cast to float avoids integer division; with exp 300 and levelUpExp 1200 the bar
         // reads 0.25. A levelUpExp of 0 would give Infinity or NaN.
         playertext.transform.GetChild(3).GetComponent<Slider>().value = (float)playerData.exp / levelUpExp;
@@ -488,7 +488,7 @@ public partial class FightingManager : MonoBehaviour
         }
         //刷新历练显示
         menpaiSkills_6.transform.parent.parent.parent.parent.GetChild(2).GetChild(0).GetComponent<Text>().text = "当前历练：" + playerData.exp.ToString();
-        playertext.transform.GetChild(3).transform.GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
+        playertext.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
         playertext.transform.GetChild(3).GetComponent<Slider>().value = (float)playerData.exp / levelUpExp;
     }
 }

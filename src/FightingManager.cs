@@ -218,7 +218,7 @@ public partial class FightingManager : MonoBehaviour
         // Integer division by 30 if length is an integer type.
         playerData.hitBackTime = length / 30;
 
-        moneyShow.gameObject.transform.parent.parent.GetChild(4).GetChild(1).GetComponent<Text>().text = playerData.gold.ToString();
+        moneyShow.transform.parent.parent.GetChild(4).GetChild(1).GetComponent<Text>().text = playerData.gold.ToString();
 
         menPaisShow.transform.parent.parent.parent.parent.GetChild(1).GetChild(1).GetComponent<Text>().text = playerData.menpai;
         menpaiSkills_1.transform.parent.parent.parent.parent.GetChild(2).GetChild(0).GetComponent<Text>().text = "当前历练：" + playerData.exp.ToString();
@@ -341,24 +341,24 @@ public partial class FightingManager : MonoBehaviour
 
         for (int i = 0; i < 6; i++)
         {
-            equipsShow.transform.GetChild(i).transform.GetComponent<Button>().onClick.AddListener(Get_k);
+            equipsShow.transform.GetChild(i).GetComponent<Button>().onClick.AddListener(Get_k);
         }
 
         buttonEquipToBag.onClick.AddListener(TakeOffEquipOnClick);
 
         for(int i = 0; i < 9; i++)
         {
-            choseItemToMake.transform.GetChild(i).transform.GetComponent<Button>().onClick.AddListener(ToChoseAmount);
+            choseItemToMake.transform.GetChild(i).GetComponent<Button>().onClick.AddListener(ToChoseAmount);
         }
 
         for (int i = 0; i < 5; i++)
         {
-            choseEquipToUp.transform.GetChild(i).transform.GetComponent<Button>().onClick.AddListener(ReadyToUpEquip);
+            choseEquipToUp.transform.GetChild(i).GetComponent<Button>().onClick.AddListener(ReadyToUpEquip);
         }
 
         for (int i = 0; i < 9; i++)
         {
-            danyaoButtons.transform.GetChild(i).transform.GetComponent<Button>().onClick.AddListener(ToChoseDanyao);
+            danyaoButtons.transform.GetChild(i).GetComponent<Button>().onClick.AddListener(ToChoseDanyao);
         }
 
         // Both shops need 12 buttons under child 2.
