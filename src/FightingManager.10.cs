@@ -19,8 +19,7 @@ public partial class FightingManager : MonoBehaviour
         {
             // Each case below fills row id - 78. For example, 78 goes to row 0 and 89 to row 11.
             // Child 1 is the level, 2 the realm, 3 the upgrade cost and 4 the description.
-            int i = cunSkills[j].id;
-            switch (i)
+            switch (cunSkills[j].id)
             {
                 case 78:
                     menpaiSkills_8.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = "当前等级：" + cunSkills[j].level.ToString();

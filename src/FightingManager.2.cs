@@ -257,13 +257,13 @@ public partial class FightingManager : MonoBehaviour {
             if (playerData.gold >= gMoney)
             {
                 int cr = 100 - dyN * 5;
-                int makeNum = UpCailiaoAmountInBag(cailiaoJcName[dyN]);
+                int cailiaoAmount = UpCailiaoAmountInBag(cailiaoJcName[dyN]);
                 // Captured right after UpCailiaoAmountInBag, which sets upCailiaoIdInBag to the
                 // slot of this material.
                 int cId = upCailiaoIdInBag;
-                if (makeNum >= MakeDanyaoNeed)
+                if (cailiaoAmount >= MakeDanyaoNeed)
                 {
-                    if (makeNum == MakeDanyaoNeed)
+                    if (cailiaoAmount == MakeDanyaoNeed)
                     {
                         playerData.bagItems.RemoveAt(cId);
                         playerData.bagItemsAmounts.RemoveAt(cId);
@@ -777,7 +777,6 @@ public partial class FightingManager : MonoBehaviour {
         int sNum = GetIsUseSkillNum();
         int clicked;
         int sid;
-        int s;
         for (int i = 0; i < cunSkills.Count; i++)
         {
             // Checked before any toggle, so the attack skill that was clicked does not count
@@ -854,9 +853,8 @@ public partial class FightingManager : MonoBehaviour {
         {
             pSkillsShow.transform.GetChild(clicked).GetChild(4).GetChild(0).GetComponent<Text>().text = "<color=white>使用</color>";
         }
-        s = GetIsUseSkillNum();
         pSkillsShow.transform.parent.parent.parent.parent.GetChild(1).GetChild(1).GetChild(0).GetComponent<Text>().text =
-            "使用数量：" + s.ToString() + "/" + playerData.useSkillNum.ToString();
+            "使用数量：" + GetIsUseSkillNum().ToString() + "/" + playerData.useSkillNum.ToString();
         AllPros();
     }
 

@@ -403,8 +403,8 @@ public partial class FightingManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Both forging experience labels show the same value. Forging skills show dzExp as their cost,
-    /// not experience.
+    /// Both forging experience labels show the same value. Forging skills show their dzExp cost,
+    /// not exp.
     /// </summary>
     public void ShowMenpaiSkills_0()
     {

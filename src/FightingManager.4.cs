@@ -36,12 +36,12 @@ public partial class FightingManager: MonoBehaviour
             }
         
             //s_01：判断修炼的技能前置技能是否达到
-            bool can_10 = false;
+            bool canLearn = false;
             // Skills come in groups of three consecutive ids. The first of each group (id
             // divisible by 3) has no prerequisite. For example, 10 needs 9 and 11 needs 10.
             if(k % 3 == 0)
             {
-                can_10 = true;
+                canLearn = true;
             }
             else
             {
@@ -49,7 +49,7 @@ public partial class FightingManager: MonoBehaviour
                 // 40.
                 if(cunIds.Contains(k - 1) && cunSkills[cunIds.IndexOf(k - 1)].level > 38)
                 {
-                    can_10 = true;
+                    canLearn = true;
                 }
             }
             // With no skills learned, cunIds is empty and the else branch below repeats the
@@ -106,8 +106,8 @@ public partial class FightingManager: MonoBehaviour
                                 }
                                 else
                                 {
-                                    // The message dialog is two children up the hierarchy from
-                                    // menpaiSkills_0 (index 1 of that ancestor), and child 0 of it
+                                    // The message dialog is child 1 of menpaiSkills_0's great-grandparent,
+                                    // and child 0 of it
                                     // holds its text.
                                     menpaiSkills_0.transform.parent.parent.parent.GetChild(1).GetChild(0).GetComponent<Text>().text = "修炼飞仙所需千血酒数量为【"+cunSkills[cunIds.IndexOf(k)].qxjN.ToString()+"】个，数量不足，无法学习！";
                                     menpaiSkills_0.transform.parent.parent.parent.GetChild(1).gameObject.SetActive(true);
@@ -147,7 +147,7 @@ public partial class FightingManager: MonoBehaviour
                     //该技能尚未修炼过
                     if(playerData.dzExp >= allSkills.skills[k].dzExp)
                     {
-                            if(can_10)
+                            if(canLearn)
                             {
                                 // newSkill is the same object that sits in the allSkills table,
                                 // because Skill is used by reference here. Resetting level and
@@ -192,7 +192,7 @@ public partial class FightingManager: MonoBehaviour
                 //还没有学习过任何技能，所有技能都可修炼
                 if(playerData.dzExp >= allSkills.skills[k].dzExp)
                 {
-                    if(can_10)
+                    if(canLearn)
                     {
                             Skill newSkill = allSkills.skills[k];
                             newSkill.level = 0;
@@ -237,10 +237,9 @@ public partial class FightingManager: MonoBehaviour
             // is never cleared, so rows of unlearned skills keep their previous text.
             for(int i = 0;i < cunSkills.Count;i++)
             {
-                int value = cunSkills[i].id;
                 // Id 12 maps to row 0, and so on up to id 23 at row 11, so each row index equals
                 // id - 12.
-                switch(value)
+                switch(cunSkills[i].id)
                 {
                   case 12:
                     menpaiSkills_2.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = "当前等级：" + cunSkills[i].level.ToString();

@@ -26,20 +26,19 @@ public partial class FightingManager : MonoBehaviour
             }
         }
         // Parallel list of owned skill ids, so temp.IndexOf(id) is also the index into cunSkills.
-        // It must be rebuilt before each lookup, or indexes drift once cunSkills changes.
         List<int> temp = new List<int>();
         for (int i = 0; i < cunSkills.Count; i++)
         {
             temp.Add(cunSkills[i].id);
         }
         //判断是否够资格学此技能
-        bool bl = false;
+        bool canLearn = false;
         // Skills come in chains of three ids. The first of each chain (id divisible by 3, e.g. 12,
         // 15) has no prerequisite. Any other id needs the previous id owned at level 39 or higher,
         // e.g. id 13 needs skill 12 above level 38.
         if (skillID % 3 == 0)
         {
-            bl = true;
+            canLearn = true;
         }
         else
         {
@@ -47,12 +46,12 @@ public partial class FightingManager : MonoBehaviour
             {
                 if (cunSkills[temp.IndexOf(skillID - 1)].level > 38)
                 {
-                    bl = true;
+                    canLearn = true;
                 }
             }
         }
         // With no skills owned, only a chain head can be learned (checked again with % 3 below).
-        // bl is not used on that path.
+        // canLearn is not used on that path.
         if (cunSkills.Count > 0)
         {
             // An owned skill is upgraded in place. Otherwise a new entry is learned from
@@ -72,17 +71,17 @@ public partial class FightingManager : MonoBehaviour
                         {
                             // Amount of the wine stack found by item name. It stays 0 if the bag
                             // has none, which fails the check unless qxjN is 0.
-                            int temmm = 0;
+                            int qxjAmount = 0;
                             for (int i = 0; i < playerData.bagItems.Count; i++)
                             {
                                 if (playerData.bagItems[i].itemName == "千血酒")
                                 {
-                                    temmm = playerData.bagItemsAmounts[i];
+                                    qxjAmount = playerData.bagItemsAmounts[i];
                                     break;
                                 }
                             }
                             {
-                                if (temmm >= cunSkills[temp.IndexOf(skillID)].qxjN)
+                                if (qxjAmount >= cunSkills[temp.IndexOf(skillID)].qxjN)
                                 {
                                     // allItems.items[70] is the item removed. The count was read
                                     // by name above, so both must refer to the same item.
@@ -153,7 +152,7 @@ public partial class FightingManager : MonoBehaviour
                 // run.
                 if (playerData.exp >= allSkills.skills[skillID].exp)
                 {
-                    if (bl == true)
+                    if (canLearn == true)
                     {
                         // The shared allSkills entry itself is reset to level 0, unused, and added
                         // to cunSkills. Later upgrades therefore change that catalogue entry too.
@@ -240,7 +239,7 @@ public partial class FightingManager : MonoBehaviour
     public void ShowMenpaiSkills_3()
     {
         // Shows current experience in the header, four parents up and then child 2/0, the same
-        // spot that LearnTheSkill_2 refreshes.
+        // spot that LearnTheSkill_3 refreshes.
         menpaiSkills_3.transform.parent.parent.parent.parent.GetChild(2).GetChild(0).GetComponent<Text>().text = "当前历练：" + playerData.exp.ToString();
         for (int i = 0; i < cunSkills.Count; i++)
         {

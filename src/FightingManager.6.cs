@@ -60,7 +60,7 @@ public partial class FightingManager : MonoBehaviour
         {
             if (ids.Contains(skillId))
             {
-                // The cap is 40. At 40 or above, only the panel's third child (index 2) is shown
+                // The cap is 40. At 40 or above, only child 2 of the panel's great-grandparent is shown
                 // as a notice and no exp is spent.
                 if (cunSkills[ids.IndexOf(skillId)].level < 40)
                 {
@@ -73,20 +73,20 @@ public partial class FightingManager : MonoBehaviour
                         // name in the bag.
                         if (cunSkills[ids.IndexOf(skillId)].level == 39)
                         {
-                            // Holds the amount of that item, not an index. It stays 0 when the
+                            // The amount of that item. It stays 0 when the
                             // item is absent, so the check passes only if qxjN is 0 or less.
-                            int hasQXJIndex = 0;
+                            int qxjAmount = 0;
                             for (int n = 0; n < playerData.bagItems.Count; n++)
                             {
                                 if (playerData.bagItems[n].itemName == "千血酒")
                                 {
-                                    hasQXJIndex = playerData.bagItemsAmounts[n];
+                                    qxjAmount = playerData.bagItemsAmounts[n];
                                     // Only the first bag slot with that name is counted. Amounts
                                     // split across several slots are not summed.
                                     break;
                                 }
                             }
-                            if (hasQXJIndex >= cunSkills[ids.IndexOf(skillId)].qxjN)
+                            if (qxjAmount >= cunSkills[ids.IndexOf(skillId)].qxjN)
                             {
                                 // The item is removed through allItems.items[70]. The name check
                                 // above and this fixed index must refer to the same item, or the

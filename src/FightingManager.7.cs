@@ -281,11 +281,9 @@ public partial class FightingManager : MonoBehaviour
         {
             // Only learned skills update their rows. Rows of unlearned skills keep whatever text
             // they already show.
-            int lvId = cunSkills[i].id;
-            
             // Ids 48 to 56 map to rows 0 to 8, which is row = id - 48. Other ids belong to other
             // panels and are ignored.
-            switch (lvId)
+            switch (cunSkills[i].id)
             {
                 case 48:
                     menpaiSkills_5.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = "当前等级：" + cunSkills[i].level;

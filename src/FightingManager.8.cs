@@ -235,8 +235,7 @@ public partial class FightingManager : MonoBehaviour
             // Each learned id from 57 to 68 fills a fixed row, row = id - 57; ids outside that
             // range leave the panel untouched, and rows for skills not learned keep their old
             // text.
-            int id1 = cunSkills[i].id;
-            switch (id1)
+            switch (cunSkills[i].id)
             {
                 case 57:
                     menpaiSkills_6.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = "当前等级：" + cunSkills[i].level.ToString();

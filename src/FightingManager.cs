@@ -215,7 +215,6 @@ public partial class FightingManager : MonoBehaviour
             OutGameGet();
         }
 
-        // Integer division by 30 if length is an integer type.
         playerData.hitBackTime = length / 30;
 
         moneyShow.transform.parent.parent.GetChild(4).GetChild(1).GetComponent<Text>().text = playerData.gold.ToString();
@@ -382,14 +381,14 @@ public partial class FightingManager : MonoBehaviour
             {
                 // Day number of the last logged visit: seconds divided by 86400. For example,
                 // 172800 gives day 2.
-                float i1 = Mathf.Floor((float)(playerData.getinTimes[playerData.getinTimes.Count - 1] / 86400));
+                float lastDay = Mathf.Floor(playerData.getinTimes[playerData.getinTimes.Count - 1] / 86400);
                 // Today's day number, built with the same epoch and shift as the logged entries so
                 // the two can be compared.
-                float i2 = Mathf.Floor((float)(((DateTime.Now.ToUniversalTime().Ticks - 621355968000000000) / 10000000 - 57600) / 86400));
+                float today = Mathf.Floor(((DateTime.Now.ToUniversalTime().Ticks - 621355968000000000) / 10000000 - 57600) / 86400);
                 // Attempts are reset only when the current day is later than the day of the last
                 // entry. Because Start has just logged this session, this fires only once the
                 // clock passes into a new day while the game runs.
-                if (i1 < i2)
+                if (lastDay < today)
                 {
                     playerData.wxztN = 20;
                     playerData.mrxN = 20;
@@ -522,7 +521,7 @@ public partial class FightingManager : MonoBehaviour
     {
         bool haveItem1 = false;
 
-        int m=0;
+        int gotDzExp=0;
 
         for (int i = 0; i < playerData.bagItems.Count; i++)
         {
@@ -543,22 +542,20 @@ public partial class FightingManager : MonoBehaviour
             }
         }
 
-        int j = 0;
-        // Each batch is rolled on its own; j counts successes, and each success yields one item.
+        int successNum = 0;
+        // Each batch is rolled on its own; successNum counts successes, and each success yields one item.
         for (int i=0;i<makeNum;i++)
         {
-            int r1 = UnityEngine.Random.Range(0, 100);
-
-            if (r1<makeSuccessRate)
+            if (UnityEngine.Random.Range(0, 100) < makeSuccessRate)
             {
-                j++;
+                successNum++;
             }
         }
 
         // Failures earn more experience than successes: each batch is worth level*10, and each
         // failure adds another level*10. With level 2, 5 batches and 3 successes: 2*10*(10-3) =
         // 140.
-        m = itemMake.itemLevel * 10 * (2 * makeNum - j);
+        gotDzExp = itemMake.itemLevel * 10 * (2 * makeNum - successNum);
 
         // Nothing is consumed or rolled back when money is short. The rolls above are simply
         // discarded.
@@ -567,7 +564,7 @@ public partial class FightingManager : MonoBehaviour
             playerData.money -= makeCost;
             moneyShow.text = playerData.money.ToString();
 
-            playerData.dzExp += m;
+            playerData.dzExp += gotDzExp;
             showDzExp.text = "打造经验值：" + playerData.dzExp.ToString();
             showDzExp1.text = "打造经验值：" + playerData.dzExp.ToString();
 
@@ -576,11 +573,11 @@ public partial class FightingManager : MonoBehaviour
             // so the indices stay aligned.
             if (haveItem1)
             {
-                playerData.bagItemsAmounts[itemMakeId] += j;
+                playerData.bagItemsAmounts[itemMakeId] += successNum;
             }
-            else if (j > 0)
+            else if (successNum > 0)
             {
-                playerData.bagItemsAmounts.Add(j);
+                playerData.bagItemsAmounts.Add(successNum);
                 playerData.bagItems.Add(itemMake);
             }
 
@@ -588,7 +585,7 @@ public partial class FightingManager : MonoBehaviour
             ReduceItemInBag(itemUse, makeNum * makeNeedNum);
 
             showMakeResult.SetActive(true);
-            showMakeResult.transform.GetChild(0).GetComponent<Text>().text = "合成" + makeNum + "次，获得【" + cailiaoName[clNum] + "】" + j + "个！" + "获得打造经验：" + m;
+            showMakeResult.transform.GetChild(0).GetComponent<Text>().text = "合成" + makeNum + "次，获得【" + cailiaoName[clNum] + "】" + successNum + "个！" + "获得打造经验：" + gotDzExp;
             readyToMake.SetActive(false);
             choseAmount = false;
 
@@ -604,7 +601,7 @@ public partial class FightingManager : MonoBehaviour
     #region 提升材料
     public int UpCailiaoAmountInBag(string name)
     {
-        int j = 0;
+        int amount = 0;
         for (int i = 0; i < playerData.bagItems.Count; i++)
         {
             if (playerData.bagItems[i].itemName == name)
@@ -612,11 +609,11 @@ public partial class FightingManager : MonoBehaviour
                 // The last matching slot wins. This also sets upCailiaoIdInBag as a side effect;
                 // it is left unchanged when nothing matches, and the method returns 0.
                 upCailiaoIdInBag = i;
-                j=playerData.bagItemsAmounts[i];
+                amount=playerData.bagItemsAmounts[i];
             }
         }
 
-        return j;
+        return amount;
     }
 
     #endregion
