@@ -164,55 +164,55 @@ public partial class FightingManager : MonoBehaviour
     {
         // Stays 0 if no button in the list was the clicked one. Otherwise it takes the skill id
         // stored as text in the sixth child of the clicked row.
-        int inex = 0;
+        int id = 0;
         for (int i = 0; i < menpaiSkills_8.transform.childCount; i++)
         {
             // Each row's fifth child is its learn button, compared with the UI element the
             // EventSystem marks as selected.
             if (EventSystem.current.currentSelectedGameObject == menpaiSkills_8.transform.GetChild(i).GetChild(5).gameObject)
             {
-                inex = int.Parse(menpaiSkills_8.transform.GetChild(i).GetChild(6).GetComponent<Text>().text);
+                id = int.Parse(menpaiSkills_8.transform.GetChild(i).GetChild(6).GetComponent<Text>().text);
             }
         }
         // Parallel list of ids, so that IndexOf(id) gives the position of the same skill in
         // cunSkills.
-        List<int> cunSkillsIts = new List<int>();
+        List<int> cunSkillsIds = new List<int>();
         for (int i = 0; i < cunSkills.Count; i++)
         {
-            cunSkillsIts.Add(cunSkills[i].id);
+            cunSkillsIds.Add(cunSkills[i].id);
         }
 
         // The first skill of each chain of three (ids divisible by 3: 78, 81, 84, 87) has no
         // prerequisite. Any other id needs the skill with the id before it already owned at level
         // 39 or 40 (level > 38).
         bool front = false;
-        if (inex % 3 == 0) { front = true; }
+        if (id % 3 == 0) { front = true; }
         else
         {
-            if (cunSkillsIts.Contains(inex - 1) && cunSkills[cunSkillsIts.IndexOf(inex - 1)].level > 38) { front = true; }
+            if (cunSkillsIds.Contains(id - 1) && cunSkills[cunSkillsIds.IndexOf(id - 1)].level > 38) { front = true; }
         }
         
         // Ids 78..89 map to passIt slots 9..20. For example, id 81 reads passIt[12]. If this flag
         // is false, the master does not teach and nothing is spent.
-        if (playerData.passIt[(inex - 78 + 9)])
+        if (playerData.passIt[(id - 78 + 9)])
         {
             // With no owned skills at all, the id can't be found and CouldLearnTheSkill is not
             // consulted. Only the head-of-chain rule applies in that branch.
             if (cunSkills.Count > 0)
             {
-                if (cunSkillsIts.Contains(inex))
+                if (cunSkillsIds.Contains(id))
                 {
-                    // Level 40 is the cap. At level 40 the "maxed" panel, the third child up the
-                    // hierarchy, is shown instead.
-                    if (cunSkills[cunSkillsIts.IndexOf(inex)].level < 40)
+                    // Level 40 is the cap. At level 40 the "maxed" panel, child 2 of the ancestor three
+                    // levels up, is shown instead.
+                    if (cunSkills[cunSkillsIds.IndexOf(id)].level < 40)
                     {
                         // Every step costs the exp value the skill holds at its current level.
                         // That value is recalculated by UpBySkill after each level-up.
-                        if (playerData.exp >= cunSkills[cunSkillsIts.IndexOf(inex)].exp)
+                        if (playerData.exp >= cunSkills[cunSkillsIds.IndexOf(id)].exp)
                         {
                             // The step from 39 to 40 also consumes qxjN units of the wine item on
                             // top of the experience.
-                            if (cunSkills[cunSkillsIts.IndexOf(inex)].level == 39)
+                            if (cunSkills[cunSkillsIds.IndexOf(id)].level == 39)
                             {
                                 // Holds the amount of the first bag stack whose name matches. It
                                 // stays 0 when the player has none, so a positive qxjN then fails
@@ -226,36 +226,36 @@ public partial class FightingManager : MonoBehaviour
                                         break;
                                     }
                                 }
-                                if (n >= cunSkills[cunSkillsIts.IndexOf(inex)].qxjN)
+                                if (n >= cunSkills[cunSkillsIds.IndexOf(id)].qxjN)
                                 {
                                     // The wine is removed through allItems.items[70], while the
                                     // check above matches it by name. Both must refer to the same
                                     // item for the count and the removal to agree.
-                                    ReduceItemInBag(allItems.items[70], cunSkills[cunSkillsIts.IndexOf(inex)].qxjN);
+                                    ReduceItemInBag(allItems.items[70], cunSkills[cunSkillsIds.IndexOf(id)].qxjN);
                                     // Experience is deducted before level++ and UpBySkill. This
                                     // charges the cost of the level being left, not the new
                                     // level's cost.
-                                    playerData.exp -= cunSkills[cunSkillsIts.IndexOf(inex)].exp;
-                                    cunSkills[cunSkillsIts.IndexOf(inex)].level++;
+                                    playerData.exp -= cunSkills[cunSkillsIds.IndexOf(id)].exp;
+                                    cunSkills[cunSkillsIds.IndexOf(id)].level++;
                                     // UpBySkill recomputes bigLevel, exp, the bonus lists and
                                     // infor for the new level. The row refresh below reads those
                                     // new values.
-                                    cunSkills[cunSkillsIts.IndexOf(inex)].UpBySkill(cunSkills[cunSkillsIts.IndexOf(inex)].level);
-                                    menpaiSkills_8.transform.GetChild(inex - 78).GetChild(1).GetComponent<Text>().text = "当前等级：" + cunSkills[cunSkillsIts.IndexOf(inex)].level.ToString();
-                                    menpaiSkills_8.transform.GetChild(inex - 78).GetChild(2).GetComponent<Text>().text = "境界：" + cunSkills[cunSkillsIts.IndexOf(inex)].bigLevel;
-                                    menpaiSkills_8.transform.GetChild(inex - 78).GetChild(3).GetComponent<Text>().text = "升级所需历练：" + cunSkills[cunSkillsIts.IndexOf(inex)].exp;
+                                    cunSkills[cunSkillsIds.IndexOf(id)].UpBySkill(cunSkills[cunSkillsIds.IndexOf(id)].level);
+                                    menpaiSkills_8.transform.GetChild(id - 78).GetChild(1).GetComponent<Text>().text = "当前等级：" + cunSkills[cunSkillsIds.IndexOf(id)].level.ToString();
+                                    menpaiSkills_8.transform.GetChild(id - 78).GetChild(2).GetComponent<Text>().text = "境界：" + cunSkills[cunSkillsIds.IndexOf(id)].bigLevel;
+                                    menpaiSkills_8.transform.GetChild(id - 78).GetChild(3).GetComponent<Text>().text = "升级所需历练：" + cunSkills[cunSkillsIds.IndexOf(id)].exp;
                                     // The description is reset to infor before bonuses are
                                     // appended. Without the reset, each click would stack another
                                     // copy of the bonus lines.
-                                    menpaiSkills_8.transform.GetChild(inex - 78).GetChild(4).GetComponent<Text>().text = cunSkills[cunSkillsIts.IndexOf(inex)].infor;
-                                    for (int k = 0; k < cunSkills[cunSkillsIts.IndexOf(inex)].skillProKinds.Count; k++)
+                                    menpaiSkills_8.transform.GetChild(id - 78).GetChild(4).GetComponent<Text>().text = cunSkills[cunSkillsIds.IndexOf(id)].infor;
+                                    for (int k = 0; k < cunSkills[cunSkillsIds.IndexOf(id)].skillProKinds.Count; k++)
                                     {
-                                        menpaiSkills_8.transform.GetChild(inex - 78).GetChild(4).GetComponent<Text>().text = menpaiSkills_8.transform.GetChild(inex - 78).GetChild(4).GetComponent<Text>().text + "【" + proNames[cunSkills[cunSkillsIts.IndexOf(inex)].skillProKinds[k]] + "】:    +" + cunSkills[cunSkillsIts.IndexOf(inex)].skillProNums[k].ToString() + "\n";
+                                        menpaiSkills_8.transform.GetChild(id - 78).GetChild(4).GetComponent<Text>().text = menpaiSkills_8.transform.GetChild(id - 78).GetChild(4).GetComponent<Text>().text + "【" + proNames[cunSkills[cunSkillsIds.IndexOf(id)].skillProKinds[k]] + "】:    +" + cunSkills[cunSkillsIds.IndexOf(id)].skillProNums[k].ToString() + "\n";
                                     }
                                 }
                                 else
                                 {
-                                    menpaiSkills_8.transform.parent.parent.parent.GetChild(1).GetChild(0).GetComponent<Text>().text = "修炼飞仙所需千血酒数量为【" + cunSkills[cunSkillsIts.IndexOf(inex)].qxjN.ToString() + "】个，数量不足，无法学习！";
+                                    menpaiSkills_8.transform.parent.parent.parent.GetChild(1).GetChild(0).GetComponent<Text>().text = "修炼飞仙所需千血酒数量为【" + cunSkills[cunSkillsIds.IndexOf(id)].qxjN.ToString() + "】个，数量不足，无法学习！";
                                     menpaiSkills_8.transform.parent.parent.parent.GetChild(1).gameObject.SetActive(true);
                                 }
                             }
@@ -263,16 +263,16 @@ public partial class FightingManager : MonoBehaviour
                             {
                                 // Ordinary level-up below 39: same order as above, cost taken
                                 // first, then the level and the derived stats are raised.
-                                playerData.exp -= cunSkills[cunSkillsIts.IndexOf(inex)].exp;
-                                cunSkills[cunSkillsIts.IndexOf(inex)].level++;
-                                cunSkills[cunSkillsIts.IndexOf(inex)].UpBySkill(cunSkills[cunSkillsIts.IndexOf(inex)].level);
-                                menpaiSkills_8.transform.GetChild(inex - 78).GetChild(1).GetComponent<Text>().text = "当前等级：" + cunSkills[cunSkillsIts.IndexOf(inex)].level.ToString();
-                                menpaiSkills_8.transform.GetChild(inex - 78).GetChild(2).GetComponent<Text>().text = "境界：" + cunSkills[cunSkillsIts.IndexOf(inex)].bigLevel;
-                                menpaiSkills_8.transform.GetChild(inex - 78).GetChild(3).GetComponent<Text>().text = "升级所需历练：" + cunSkills[cunSkillsIts.IndexOf(inex)].exp;
-                                menpaiSkills_8.transform.GetChild(inex - 78).GetChild(4).GetComponent<Text>().text = cunSkills[cunSkillsIts.IndexOf(inex)].infor;
-                                for (int k = 0; k < cunSkills[cunSkillsIts.IndexOf(inex)].skillProKinds.Count; k++)
+                                playerData.exp -= cunSkills[cunSkillsIds.IndexOf(id)].exp;
+                                cunSkills[cunSkillsIds.IndexOf(id)].level++;
+                                cunSkills[cunSkillsIds.IndexOf(id)].UpBySkill(cunSkills[cunSkillsIds.IndexOf(id)].level);
+                                menpaiSkills_8.transform.GetChild(id - 78).GetChild(1).GetComponent<Text>().text = "当前等级：" + cunSkills[cunSkillsIds.IndexOf(id)].level.ToString();
+                                menpaiSkills_8.transform.GetChild(id - 78).GetChild(2).GetComponent<Text>().text = "境界：" + cunSkills[cunSkillsIds.IndexOf(id)].bigLevel;
+                                menpaiSkills_8.transform.GetChild(id - 78).GetChild(3).GetComponent<Text>().text = "升级所需历练：" + cunSkills[cunSkillsIds.IndexOf(id)].exp;
+                                menpaiSkills_8.transform.GetChild(id - 78).GetChild(4).GetComponent<Text>().text = cunSkills[cunSkillsIds.IndexOf(id)].infor;
+                                for (int k = 0; k < cunSkills[cunSkillsIds.IndexOf(id)].skillProKinds.Count; k++)
                                 {
-                                    menpaiSkills_8.transform.GetChild(inex - 78).GetChild(4).GetComponent<Text>().text = menpaiSkills_8.transform.GetChild(inex - 78).GetChild(4).GetComponent<Text>().text + "【" + proNames[cunSkills[cunSkillsIts.IndexOf(inex)].skillProKinds[k]] + "】:    +" + cunSkills[cunSkillsIts.IndexOf(inex)].skillProNums[k].ToString() + "\n";
+                                    menpaiSkills_8.transform.GetChild(id - 78).GetChild(4).GetComponent<Text>().text = menpaiSkills_8.transform.GetChild(id - 78).GetChild(4).GetComponent<Text>().text + "【" + proNames[cunSkills[cunSkillsIds.IndexOf(id)].skillProKinds[k]] + "】:    +" + cunSkills[cunSkillsIds.IndexOf(id)].skillProNums[k].ToString() + "\n";
                                 }
                             }
                         }
@@ -292,36 +292,36 @@ public partial class FightingManager : MonoBehaviour
                 {
                     // Only for a skill not yet owned. CouldLearnTheSkill decides whether another
                     // skill of this sect already blocks it; the message below reads that way.
-                    if (CouldLearnTheSkill(allSkills.skills[inex]))
+                    if (CouldLearnTheSkill(allSkills.skills[id]))
                     {
                         // The learning cost is the exp held by the template in allSkills, checked
                         // before the prerequisite.
-                        if (playerData.exp >= allSkills.skills[inex].exp)
+                        if (playerData.exp >= allSkills.skills[id].exp)
                         {
                             if (front)
                             {
                                 // The template is reset to level 0, not in use, with its level-0
                                 // stats before it joins the owned list. Leftover state on the
                                 // template is therefore never carried into a new learn.
-                                allSkills.skills[inex].level = 0;
-                                allSkills.skills[inex].isUse = false;
-                                allSkills.skills[inex].UpBySkill(0);
+                                allSkills.skills[id].level = 0;
+                                allSkills.skills[id].isUse = false;
+                                allSkills.skills[id].UpBySkill(0);
                                 // The object from allSkills itself is added to cunSkills. Later
                                 // level-ups act on that same instance.
-                                cunSkills.Add(allSkills.skills[inex]);
+                                cunSkills.Add(allSkills.skills[id]);
                                 // The deduction uses exp after UpBySkill(0), so it is the same
                                 // figure the row then shows as the next upgrade cost.
-                                playerData.exp -= allSkills.skills[inex].exp;
+                                playerData.exp -= allSkills.skills[id].exp;
                                 // Child index is id - 78, so ids 78..89 fill rows 0..11. For
                                 // example, id 85 is row 7. Every row lookup in this method relies
                                 // on that offset.
-                                menpaiSkills_8.transform.GetChild(inex - 78).GetChild(1).GetComponent<Text>().text = "当前等级：0";
-                                menpaiSkills_8.transform.GetChild(inex - 78).GetChild(2).GetComponent<Text>().text = "境界：入门";
-                                menpaiSkills_8.transform.GetChild(inex - 78).GetChild(3).GetComponent<Text>().text = "升级所需历练：" + allSkills.skills[inex].exp;
-                                menpaiSkills_8.transform.GetChild(inex - 78).GetChild(4).GetComponent<Text>().text = allSkills.skills[inex].infor;
-                                for (int k = 0; k < allSkills.skills[inex].skillProKinds.Count; k++)
+                                menpaiSkills_8.transform.GetChild(id - 78).GetChild(1).GetComponent<Text>().text = "当前等级：0";
+                                menpaiSkills_8.transform.GetChild(id - 78).GetChild(2).GetComponent<Text>().text = "境界：入门";
+                                menpaiSkills_8.transform.GetChild(id - 78).GetChild(3).GetComponent<Text>().text = "升级所需历练：" + allSkills.skills[id].exp;
+                                menpaiSkills_8.transform.GetChild(id - 78).GetChild(4).GetComponent<Text>().text = allSkills.skills[id].infor;
+                                for (int k = 0; k < allSkills.skills[id].skillProKinds.Count; k++)
                                 {
-                                    menpaiSkills_8.transform.GetChild(inex - 78).GetChild(4).GetComponent<Text>().text = menpaiSkills_8.transform.GetChild(inex - 78).GetChild(4).GetComponent<Text>().text + "【" + proNames[allSkills.skills[inex].skillProKinds[k]] + "】:    +" + allSkills.skills[inex].skillProNums[k].ToString() + "\n";
+                                    menpaiSkills_8.transform.GetChild(id - 78).GetChild(4).GetComponent<Text>().text = menpaiSkills_8.transform.GetChild(id - 78).GetChild(4).GetComponent<Text>().text + "【" + proNames[allSkills.skills[id].skillProKinds[k]] + "】:    +" + allSkills.skills[id].skillProNums[k].ToString() + "\n";
                                 }
                             }
                             else
@@ -347,22 +347,22 @@ public partial class FightingManager : MonoBehaviour
             {
                 // First skill ever learned here: only the experience check and the head-of-chain
                 // rule (id % 3 == 0) apply.
-                if (playerData.exp >= allSkills.skills[inex].exp)
+                if (playerData.exp >= allSkills.skills[id].exp)
                 {
-                    if (inex % 3 == 0)
+                    if (id % 3 == 0)
                     {
-                        allSkills.skills[inex].level = 0;
-                        allSkills.skills[inex].isUse = false;
-                        allSkills.skills[inex].UpBySkill(0);
-                        cunSkills.Add(allSkills.skills[inex]);
-                        playerData.exp -= allSkills.skills[inex].exp;
-                        menpaiSkills_8.transform.GetChild(inex - 78).GetChild(1).GetComponent<Text>().text = "当前等级：0";
-                        menpaiSkills_8.transform.GetChild(inex - 78).GetChild(2).GetComponent<Text>().text = "境界：入门";
-                        menpaiSkills_8.transform.GetChild(inex - 78).GetChild(3).GetComponent<Text>().text = "升级所需历练：" + allSkills.skills[inex].exp;
-                        menpaiSkills_8.transform.GetChild(inex - 78).GetChild(4).GetComponent<Text>().text = allSkills.skills[inex].infor;
-                        for (int k = 0; k < allSkills.skills[inex].skillProKinds.Count; k++)
+                        allSkills.skills[id].level = 0;
+                        allSkills.skills[id].isUse = false;
+                        allSkills.skills[id].UpBySkill(0);
+                        cunSkills.Add(allSkills.skills[id]);
+                        playerData.exp -= allSkills.skills[id].exp;
+                        menpaiSkills_8.transform.GetChild(id - 78).GetChild(1).GetComponent<Text>().text = "当前等级：0";
+                        menpaiSkills_8.transform.GetChild(id - 78).GetChild(2).GetComponent<Text>().text = "境界：入门";
+                        menpaiSkills_8.transform.GetChild(id - 78).GetChild(3).GetComponent<Text>().text = "升级所需历练：" + allSkills.skills[id].exp;
+                        menpaiSkills_8.transform.GetChild(id - 78).GetChild(4).GetComponent<Text>().text = allSkills.skills[id].infor;
+                        for (int k = 0; k < allSkills.skills[id].skillProKinds.Count; k++)
                         {
-                            menpaiSkills_8.transform.GetChild(inex - 78).GetChild(4).GetComponent<Text>().text = menpaiSkills_8.transform.GetChild(inex - 78).GetChild(4).GetComponent<Text>().text + "【" + proNames[allSkills.skills[inex].skillProKinds[k]] + "】:    +" + allSkills.skills[inex].skillProNums[k].ToString() + "\n";
+                            menpaiSkills_8.transform.GetChild(id - 78).GetChild(4).GetComponent<Text>().text = menpaiSkills_8.transform.GetChild(id - 78).GetChild(4).GetComponent<Text>().text + "【" + proNames[allSkills.skills[id].skillProKinds[k]] + "】:    +" + allSkills.skills[id].skillProNums[k].ToString() + "\n";
                         }
                     }
                     else

@@ -258,7 +258,7 @@ public partial class FightingManager : MonoBehaviour
             playerData.getHp = 0;
         }
         // Each level doubles hpMax, def and atk. It adds i to speed and i/2 to crt. i/2 is integer
-        // division, so Floor changes nothing. Example at level 3: atk 10→80, speed +0+1+2 = +3,
+        // division. Example at level 3: atk 10→80, speed +0+1+2 = +3,
         // crt +0+0+1 = +1.
         for (int i = 0; i < playerData.level; i++)
         {
@@ -266,7 +266,7 @@ public partial class FightingManager : MonoBehaviour
             playerData.def *= 2;
             playerData.atk *= 2;
             playerData.speed += i;
-            playerData.crt += Mathf.Floor(i / 2);
+            playerData.crt += i / 2;
         }
         if (playerData.menpai == "塘   门")
         {
@@ -545,8 +545,8 @@ public partial class FightingManager : MonoBehaviour
     {
         playerData.ProNums.Clear();
 
-        // Must run before GetJcPros, PlayerJcPro and GetProOfEquips. Those three fill the other
-        // lists that the loop below reads at the same indices.
+        // ProUpBySkills, PlayerJcPro (after GetJcPros) and GetProOfEquips fill the three lists
+        // that the loop below reads at the same indices.
         ProUpBySkills();
 
         GetJcPros(playerData);

@@ -46,22 +46,22 @@ public partial class FightingManager : MonoBehaviour
             if (canGetEquips[j].itemKind < 7)   //获取到装备物品
             {
                 playerData.bagEquips.Add(canGetEquips[j]);  //添加到玩家背包
-                // k is drawn from 0..99. The thresholds give grade 4 for 95-99 (5%), 3 for 85-94
+                // gradeRoll is drawn from 0..99. The thresholds give grade 4 for 95-99 (5%), 3 for 85-94
                 // (10%), 2 for 65-84 (20%), 1 for 11-64 (54%) and 0 for 0-10 (11%).
-                int k = Random.Range(0, 100);   //获取随机数处理随机颜色品质
-                if (k > 94) //判断颜色品质
+                int gradeRoll = Random.Range(0, 100);   //获取随机数处理随机颜色品质
+                if (gradeRoll > 94) //判断颜色品质
                 {
                     canGetEquips[j].itemGrade = 4;      //呈现颜色品质     0白色   1蓝色   2绿色   3黄色   4红色
                 }
-                else if (k > 84)
+                else if (gradeRoll > 84)
                 {
                     canGetEquips[j].itemGrade = 3;
                 }
-                else if (k > 64)
+                else if (gradeRoll > 64)
                 {
                     canGetEquips[j].itemGrade = 2;
                 }
-                else if (k > 10)
+                else if (gradeRoll > 10)
                 {
                     canGetEquips[j].itemGrade = 1;
                 }
@@ -74,26 +74,26 @@ public partial class FightingManager : MonoBehaviour
                 // of the others, in the same order.
                 playerData.bagEquipsGrade.Add(canGetEquips[j].itemGrade);   //添加颜色品质到与物品相对应的集合
                 playerData.bagEquipsQh.Add(0);                              //添加装备强化级数到与物品相对应的集合
-                // l is drawn from 0..99. Each of 95, 96, 97, 98 and 99 maps to one element value
+                // wuxingRoll is drawn from 0..99. Each of 95, 96, 97, 98 and 99 maps to one element value
                 // from 1 to 5, so each is 1% and 95% of draws get 0.
-                int l = Random.Range(0, 100);                               //处理装备五行属性
-                if (l > 98) //判断五行属性 
+                int wuxingRoll = Random.Range(0, 100);                               //处理装备五行属性
+                if (wuxingRoll > 98) //判断五行属性 
                 {
                     canGetEquips[j].itemWuxing = 5;      //1金  2木  3水  4火  5土
                 }
-                else if (l > 97)
+                else if (wuxingRoll > 97)
                 {
                     canGetEquips[j].itemWuxing = 4;
                 }
-                else if (l > 96)
+                else if (wuxingRoll > 96)
                 {
                     canGetEquips[j].itemWuxing = 3;
                 }
-                else if (l > 95)
+                else if (wuxingRoll > 95)
                 {
                     canGetEquips[j].itemWuxing = 2;
                 }
-                else if (l > 94)
+                else if (wuxingRoll > 94)
                 {
                     canGetEquips[j].itemWuxing = 1;
                 }
@@ -120,11 +120,10 @@ public partial class FightingManager : MonoBehaviour
     {
         fightTurn = 1;            //战斗顺序标记为1
         fightingInfor.text = "============战斗即将开始============";
-        SaveManager sm = new SaveManager();
-        playerData = sm.LoadGame();            //获取玩家数据
+        playerData = new SaveManager().LoadGame();            //获取玩家数据
         playerTime = 0;                         //角色状态变化计时器重置为0
-        // Skill uses start at three per level, for example level 4 gives 12 uses. Level 0 starts
-        // with none.
+        // Up to three skills per level can be in use, for example 12 at level 4. Level 0 allows
+        // none.
         playerData.useSkillNum = 3 * playerData.level;          //初始使用技能次数 = 3 x 级数
         mapNum = playerData.fightMapNum;         //初始化地图显示
         // mapNum is used as a child index of panelMapButtons, so the saved fightMapNum must be
@@ -264,20 +263,20 @@ public partial class FightingManager : MonoBehaviour
     private void RefreshMapName()
     {
         
-        int r = 0;
+        int mapIndex = 0;
         // The chosen map is found by matching the EventSystem's currently selected object against
-        // each button. If none matches, r stays 0 and the first map is picked.
+        // each button. If none matches, mapIndex stays 0 and the first map is picked.
         for (int i = 0; i < panelMapButtons.transform.childCount; i++)
         {
             if (panelMapButtons.transform.GetChild(i).gameObject == EventSystem.current.currentSelectedGameObject)
             {
-                r = i;
+                mapIndex = i;
             }
         }
-        mapNum = r;
+        mapNum = mapIndex;
         playerData.fightMapNum = mapNum;
         panelMapButtons.transform.parent.parent.parent.parent.gameObject.SetActive(false);
-        mapName.text = panelMapButtons.transform.GetChild(r).GetChild(0).GetComponent<Text>().text;
+        mapName.text = panelMapButtons.transform.GetChild(mapIndex).GetChild(0).GetComponent<Text>().text;
         // The notice is prepended, so the newest line stays at the top of the battle log.
         fightingInfor.text = "\n\n\n<size=50><color=yellow>=本次战斗结束后将前往地图：</color><color=red>" + mapName.text + "</color><color=yellow>=</color></size>\n\n\n" + fightingInfor.text;
 
@@ -375,17 +374,17 @@ public partial class FightingManager : MonoBehaviour
     {
         // Days are counted by whole 86400-second blocks of the last entry time. The comparison
         // further down uses the same floor-by-86400 split, so both sides must stay in seconds.
-        int w = (int)Mathf.Floor(playerData.getinTimes[playerData.getinTimes.Count - 1] / 86400);           //进入游戏当前日期（天）
-        int x = (int)Mathf.Floor(playerData.getinTimes[playerData.getinTimes.Count - 1] % 86400 / 3600);       //当前游戏进入时间（时）
-        int e = (int)Mathf.Floor(playerData.getinTimes[playerData.getinTimes.Count - 1] % 86400 % 3600 / 60);       //当前游戏进入时间（分）
-        int r = (int)Mathf.Floor(playerData.getinTimes[playerData.getinTimes.Count - 1] % 86400 % 3600 % 60);      //当前游戏进入时间（秒）
+        int entryDay = (int)Mathf.Floor(playerData.getinTimes[playerData.getinTimes.Count - 1] / 86400);           //进入游戏当前日期（天）
+        int entryHour = (int)Mathf.Floor(playerData.getinTimes[playerData.getinTimes.Count - 1] % 86400 / 3600);       //当前游戏进入时间（时）
+        int entryMinute = (int)Mathf.Floor(playerData.getinTimes[playerData.getinTimes.Count - 1] % 86400 % 3600 / 60);       //当前游戏进入时间（分）
+        int entrySecond = (int)Mathf.Floor(playerData.getinTimes[playerData.getinTimes.Count - 1] % 86400 % 3600 % 60);      //当前游戏进入时间（秒）
         // The leave time is shifted back by 57600 seconds before it is split into days, hours,
-        // minutes and seconds. The entry time above gets no such shift, so only the shifted value
-        // is compared against it.
-        int t = (int)Mathf.Floor((playerData.leaveTimeSecond - 57600) / 86400);       //退出游戏当前日期（天）
-        int y = (int)Mathf.Floor((playerData.leaveTimeSecond - 57600) % 86400 / 3600);       //退出游戏当前游戏时间（时）
-        int o = (int)Mathf.Floor((playerData.leaveTimeSecond - 57600) % 86400 % 3600 / 60);       //退出游戏当前游戏时间（分）
-        int p = (int)Mathf.Floor((playerData.leaveTimeSecond - 57600) % 86400 % 3600 % 60);      //退出游戏当前游戏时间（秒）
+        // minutes and seconds. getinTimes entries are stored already shifted (see Start), so the
+        // two day numbers share one origin.
+        int leaveDay = (int)Mathf.Floor((playerData.leaveTimeSecond - 57600) / 86400);       //退出游戏当前日期（天）
+        int leaveHour = (int)Mathf.Floor((playerData.leaveTimeSecond - 57600) % 86400 / 3600);       //退出游戏当前游戏时间（时）
+        int leaveMinute = (int)Mathf.Floor((playerData.leaveTimeSecond - 57600) % 86400 % 3600 / 60);       //退出游戏当前游戏时间（分）
+        int leaveSecond = (int)Mathf.Floor((playerData.leaveTimeSecond - 57600) % 86400 % 3600 % 60);      //退出游戏当前游戏时间（秒）
         // The three daily counters are reset to 20 only when the entry day is strictly later than
         // the shifted leave day. A same-day return leaves them unchanged. This reads the last
         // element of getinTimes, so the list must hold at least one entry.
@@ -491,8 +490,7 @@ public partial class FightingManager : MonoBehaviour
                 {
                     for (int j = 0; j < 5; j++)
                     {
-                        Item itemk = allItems.items[j];
-                        playerData.bagEquips.Add(itemk);
+                        playerData.bagEquips.Add(allItems.items[j]);
                         playerData.bagEquipsGrade.Add(4);
                         playerData.bagEquipsWuxing.Add(i + 1);
                         playerData.bagEquipsQh.Add(8);
@@ -524,8 +522,7 @@ public partial class FightingManager : MonoBehaviour
             {
                 for (int j = 0; j < 5; j++)
                 {
-                    Item itemk = allItems.items[56 + j];
-                    playerData.bagEquips.Add(itemk);
+                    playerData.bagEquips.Add(allItems.items[56 + j]);
                     playerData.bagEquipsGrade.Add(4);
                     playerData.bagEquipsWuxing.Add(k + 1);
                     playerData.bagEquipsQh.Add(10);

@@ -49,8 +49,8 @@ public partial class FightingManager : MonoBehaviour
             isOk = true;
         }
 
-        // With an empty list, hasIds.Contains is always false, so this split only changes the
-        // messages and the order of the checks, not the outcome.
+        // With an empty list, hasIds.Contains is always false, so the else branch below repeats the
+        // not-yet-learned path: the same checks, in the same order, with the same messages.
         if (cunSkills.Count > 0)
         {
 

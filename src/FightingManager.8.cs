@@ -33,7 +33,7 @@ public partial class FightingManager : MonoBehaviour
         }
         //计算能否学习
         bool isCanLearnTheSkill = false;
-        // An id divisible by 3 is a sectless skill and needs no prerequisite; any other id needs
+        // An id divisible by 3 is the first of its group of three and needs no prerequisite; any other id needs
         // the skill with id one lower already learned above level 38, i.e. at 39 or 40.
         if (theIndex % 3 == 0)//如果是无门派功法肯定能学
         {
@@ -181,7 +181,7 @@ public partial class FightingManager : MonoBehaviour
         }
         else
         {
-            // With no learned skills at all, only a sectless skill (id % 3 == 0) can be learned,
+            // With no learned skills at all, only the first skill of a group (id % 3 == 0) can be learned,
             // because no prerequisite can exist yet.
             if (playerData.exp >= allSkills.skills[theIndex].exp)//如果经验值大于该内功的学习所需经验值
             {

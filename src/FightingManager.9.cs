@@ -164,7 +164,7 @@ public partial class FightingManager : MonoBehaviour
                                     //展示武学等级
                                     menpaiSkills_7.transform.GetChild(id - 69).GetChild(1).GetComponent<Text>().text = "当前等级：" + cunSkills[cunList.IndexOf(id)].level.ToString();
                                     // The rest of this redraw matches ShowMenpaiSkills_7 for one
-                                    // row. Keep the two in step.
+                                    // row, except that Show adds a newline after infor for ids 72-77.
                                     menpaiSkills_7.transform.GetChild(id - 69).GetChild(2).GetComponent<Text>().text = "境界：" + cunSkills[cunList.IndexOf(id)].bigLevel;
                                     menpaiSkills_7.transform.GetChild(id - 69).GetChild(3).GetComponent<Text>().text = "升级所需历练：" + cunSkills[cunList.IndexOf(id)].exp;
                                     //武学附加属性描述
