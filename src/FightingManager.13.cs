@@ -388,7 +388,7 @@ public partial class FightingManager : MonoBehaviour
         {
             isEquipment = true;
         }
-        bool isIsInBag = false;
+        bool isInBag = false;
         int index = 0;
         if (isEquipment)
         {
@@ -813,12 +813,12 @@ public partial class FightingManager : MonoBehaviour
                     // bagItemsAmounts stays index-aligned with bagItems.
                     if (item.itemName == playerData.bagItems[i].itemName)
                     {
-                        isIsInBag = true;
+                        isInBag = true;
                         index = i;
                         break;
                     }
                 }
-                if (isIsInBag)
+                if (isInBag)
                 {
                     playerData.bagItemsAmounts[index]++;
                 }
@@ -919,7 +919,7 @@ public partial class FightingManager : MonoBehaviour
         {
             // Equipment always sells one at a time, so the slider is pinned to full.
             sellSlider.value = 1;
-            sellAmount = (int)(1 * sellSlider.value);
+            sellAmount = (int)sellSlider.value;
             sellText.text = sellAmount.ToString();
         }
     }
@@ -932,12 +932,11 @@ public partial class FightingManager : MonoBehaviour
         if (playerData.bagEquips.Count > 0)
         {
             int gMoney = 0;
-            int gGold = 0;
+            int epicNum = 0;
 
-            int outerNum = 0;
+            int sellNum = 0;
             int sellMoney = 0;
-            int radioValue = dropdown.value;
-            switch (radioValue)
+            switch (dropdown.value)
             {
                 case 0:
 
@@ -948,17 +947,17 @@ public partial class FightingManager : MonoBehaviour
                     {
                         if (playerData.bagEquipsGrade[i] == 4)
                         {
-                            gGold++;
+                            epicNum++;
                             // Grade 4 equipment pays gold based on level instead of coins. With
                             // level 10, integer division gives 10 / 3 = 3, so 3 + 1 = 4,
                             // multiplied by up. The same amount goes to the gold total and to the
-                            // shown gGold sum.
+                            // shown gMoney sum.
                             gMoney += (int)((Mathf.Floor(playerData.bagEquips[i].itemLevel / 3) + 1) * up);
                             playerData.gold += (int)((Mathf.Floor(playerData.bagEquips[i].itemLevel / 3) + 1) * up);
                         }
                         else
                         {
-                            outerNum++;
+                            sellNum++;
                             float itemPriceValue = Mathf.Floor(playerData.bagEquips[i].itemPrice * (1 + GetQhUp(playerData.bagEquipsQh[i]) * 2f + playerData.bagEquipsGrade[i] * 0.5f));
                             playerData.money += (int)(itemPriceValue * up);
                             sellMoney += (int)(itemPriceValue * up);
@@ -976,7 +975,7 @@ public partial class FightingManager : MonoBehaviour
                     {
                         if (playerData.bagEquipsGrade[i] == 4 && playerData.bagEquipsWuxing[i] == 0)
                         {
-                            gGold++;
+                            epicNum++;
                             float m = (Mathf.Floor(playerData.bagEquips[i].itemLevel / 3) + 1) * up;
                             gMoney += (int)m;
                             playerData.gold += (int)m;
@@ -991,7 +990,7 @@ public partial class FightingManager : MonoBehaviour
                         }
                         else if (playerData.bagEquipsGrade[i] < 4 && playerData.bagEquipsWuxing[i] == 0)
                         {
-                            outerNum++;
+                            sellNum++;
                             float m = Mathf.Floor(playerData.bagEquips[i].itemPrice * (1 + GetQhUp(playerData.bagEquipsQh[i]) * 2f + playerData.bagEquipsGrade[i] * 0.5f));
                             playerData.money += (int)(m * up);
                             sellMoney += (int)(m * up);
@@ -1010,7 +1009,7 @@ public partial class FightingManager : MonoBehaviour
                     {
                         if (playerData.bagEquipsGrade[i] < 4)
                         {
-                            outerNum++;
+                            sellNum++;
                             float m = Mathf.Floor(playerData.bagEquips[i].itemPrice * (1 + GetQhUp(playerData.bagEquipsQh[i]) * 2f + playerData.bagEquipsGrade[i] * 0.5f));
                             playerData.money += (int)(m * up);
                             sellMoney += (int)(m * up);
@@ -1029,7 +1028,7 @@ public partial class FightingManager : MonoBehaviour
                         // Only grades 0 to 2 are sold.
                         if (playerData.bagEquipsGrade[i] < 3)
                         {
-                            outerNum++;
+                            sellNum++;
                             float m = Mathf.Floor(playerData.bagEquips[i].itemPrice * (1 + GetQhUp(playerData.bagEquipsQh[i]) * 2f + playerData.bagEquipsGrade[i] * 0.5f));
                             playerData.money += (int)(m * up);
                             sellMoney += (int)(m * up);
@@ -1048,7 +1047,7 @@ public partial class FightingManager : MonoBehaviour
                         // Only grades 0 and 1 are sold.
                         if (playerData.bagEquipsGrade[i] < 2)
                         {
-                            outerNum++;
+                            sellNum++;
                             float m = Mathf.Floor(playerData.bagEquips[i].itemPrice * (1 + GetQhUp(playerData.bagEquipsQh[i]) * 2f + playerData.bagEquipsGrade[i] * 0.5f));
                             playerData.money += (int)(m * up);
                             sellMoney += (int)(m * up);
@@ -1063,9 +1062,9 @@ public partial class FightingManager : MonoBehaviour
             }
 
             bagMessage.SetActive(true);
-            bagMessage.transform.GetChild(0).GetComponent<Text>().text = "出售装备" + outerNum.ToString() + "件"
+            bagMessage.transform.GetChild(0).GetComponent<Text>().text = "出售装备" + sellNum.ToString() + "件"
                 + "\n" + "获得铜钱：" + sellMoney.ToString() + "\n" + "\n"
-                + "回收史诗装备" + gGold.ToString() + "件" + "\n" + "获得金元：" + gMoney.ToString();
+                + "回收史诗装备" + epicNum.ToString() + "件" + "\n" + "获得金元：" + gMoney.ToString();
         }
         RefreshBag();
     }

@@ -15,10 +15,10 @@ public partial class FightingManager : MonoBehaviour
     /// </summary>
     public void RefreshShop_1()
     {
-        int r = (playerData.level+1)*100;
-        if (playerData.money >= r)
+        int cost = (playerData.level+1)*100;
+        if (playerData.money >= cost)
         {
-            playerData.money -= r;
+            playerData.money -= cost;
             RefreshMoneyInShop();
             List<Item> itemsInShop = new List<Item>();
             // At level 0 the pool is level-1 items. Otherwise it is items of the player's level or
@@ -197,10 +197,10 @@ public partial class FightingManager : MonoBehaviour
     /// </summary>
     public void RefreshShop_2()
     {
-        int r = (playerData.level + 1) * 5;
-        if (playerData.gold >= r)
+        int cost = (playerData.level + 1) * 5;
+        if (playerData.gold >= cost)
         {
-            playerData.gold -= r;
+            playerData.gold -= cost;
             RefreshMoneyInShop();
             List<Item> itemsInShop = new List<Item>();
             if (playerData.level == 0)
@@ -667,9 +667,9 @@ public partial class FightingManager : MonoBehaviour
             enemyData.evasionRate = 5+Mathf.Floor(mapNum/4);
             enemyData.hitRate = 100;
             enemyData.GetDrops(dropItems);
-            float aa = 2.7f;
-            float bb = 2.5f;
-            float cc = 2.3f;
+            float hpUp = 2.7f;
+            float atkUp = 2.5f;
+            float defUp = 2.3f;
             enemyData.hp = 20;
             enemyData.atk = 10;
             enemyData.def = 10;
@@ -677,9 +677,9 @@ public partial class FightingManager : MonoBehaviour
             // = 145.8.
             for (int n = 0; n < Mathf.Floor(mapNum / 3); n++)
             {
-                enemyData.hp = enemyData.hp * aa;
-                enemyData.atk = enemyData.atk * bb;
-                enemyData.def = enemyData.def * cc;
+                enemyData.hp = enemyData.hp * hpUp;
+                enemyData.atk = enemyData.atk * atkUp;
+                enemyData.def = enemyData.def * defUp;
             }
             if (mapNum > 26)
             {
@@ -745,9 +745,9 @@ public partial class FightingManager : MonoBehaviour
             {
                 // This indexes the 5 regular names. The name index also decides the special trait:
                 // 2 gives range 2, 4 gives no-recover, 3 gives beat-back and 1 gives fanTan.
-                int aaa = UnityEngine.Random.Range(0, 5);
-                enemyDatas[m].ename = enemyNames[aaa] + "lv" + (mapNum + 1) + "【" + enemyNamePrefixes[m] + "】";
-                if (aaa == 2)
+                int nameIndex = UnityEngine.Random.Range(0, 5);
+                enemyDatas[m].ename = enemyNames[nameIndex] + "lv" + (mapNum + 1) + "【" + enemyNamePrefixes[m] + "】";
+                if (nameIndex == 2)
                 {
                     enemyDatas[m].hitRange = 2;
                 }
@@ -755,15 +755,15 @@ public partial class FightingManager : MonoBehaviour
                 {
                     enemyDatas[m].hitRange = 1;
                 }
-                if (aaa == 4)
+                if (nameIndex == 4)
                 {
                     enemyDatas[m].noRecoverRate = Mathf.Floor(mapNum / 2);
                 }
-                if (aaa == 3)
+                if (nameIndex == 3)
                 {
                     enemyDatas[m].beatBackRate = Mathf.Floor(mapNum / 2);
                 }
-                if (aaa == 1)
+                if (nameIndex == 1)
                 {
                     enemyDatas[m].fanTan = Mathf.Floor(mapNum / 2);
                 }
@@ -772,9 +772,9 @@ public partial class FightingManager : MonoBehaviour
             {
                 // There are three boss variants. Variant 1 hits range 3, 0 beats back and 2 blocks
                 // recovery, each at a rate of mapNum.
-                int bbb = UnityEngine.Random.Range(0, 3);
-                enemyDatas[m].ename = enemyBossNames[bbb] + "lv" + (mapNum + 1) + "【" + enemyNamePrefixes[m] + "】";
-                if (bbb == 1)
+                int bossIndex = UnityEngine.Random.Range(0, 3);
+                enemyDatas[m].ename = enemyBossNames[bossIndex] + "lv" + (mapNum + 1) + "【" + enemyNamePrefixes[m] + "】";
+                if (bossIndex == 1)
                 {
                     enemyDatas[m].hitRange = 3;
                 }
@@ -782,11 +782,11 @@ public partial class FightingManager : MonoBehaviour
                 {
                     enemyDatas[m].hitRange = 1;
                 }
-                if (bbb == 0)
+                if (bossIndex == 0)
                 {
                     enemyDatas[m].beatBackRate = mapNum;
                 }
-                if (bbb == 2)
+                if (bossIndex == 2)
                 {
                     enemyDatas[m].noRecoverRate = mapNum;
                 }

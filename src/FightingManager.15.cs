@@ -309,8 +309,8 @@ public partial class FightingManager : MonoBehaviour
                     enemy1.damageOfPosion = Mathf.Floor(enemy1.damageOfPosion); enemy1.recover = Mathf.Floor(enemy1.recover);
 
                     enemy1.hpMax = enemy1.hp;
-                    // The fire guardian's speed grows by 12 per level against 5 for the others, so
-                    // it attacks much more often: at cN = 8 its speed is 136 versus 65.
+                    // The fire guardian's speed grows by 12 per level against 5 or 6 for the others, so
+                    // it attacks much more often: at cN = 8 its speed is 136 versus 65 or 73.
                     enemy1.speed = 40 + cN * 12; enemy1.crt = 30 + cN * 2; enemy1.exp = 100 + cN * 50;
                     enemy1.eAtkTime = length / enemy1.speed;
                     enemy1.crtUp = 2.2f + 0.2f * (cN);
@@ -575,8 +575,7 @@ public partial class FightingManager : MonoBehaviour
         {
             // enemys and enemyDatas are filled in the same order, so index i refers to the same
             // enemy in both lists. The flag and tN chosen above must have produced eNum entries.
-            GameObject enemytext1 = GameObject.Instantiate(enemytext);
-            enemys.Add(enemytext1);
+            enemys.Add(GameObject.Instantiate(enemytext));
             enemyDatas.Add(enemysData[i]);
             enemyDatas[i].ename = enemysData[i].ename;
             // 设置为敌人父体物体（新增，用于页面紧凑）
@@ -649,7 +648,7 @@ public partial class FightingManager : MonoBehaviour
         {
             playerData.isWs = true;
         }
-        // ProNums[25] is the chance to stop the enemy healing for three turns.
+        // ProNums[25] is the chance to stop the enemy healing for three seconds.
         if (Random.Range(0, 100) < playerData.ProNums[25])
         {
             enemyData.noRecoverT = 3;

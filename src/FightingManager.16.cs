@@ -6,7 +6,7 @@ public partial class FightingManager : MonoBehaviour
     #region 历练升级 + 胜利后执行
     /// <summary>
     /// Checks the skill requirements for the current level, then spends experience to raise the
-    /// level by one. Only the first statement of the switch decides readiness, so levelUpReady must
+    /// level by one. Only the case for the current level can set levelUpReady, so it must
     /// start false on every call.
     /// </summary>
     public void LevelUp()
@@ -237,22 +237,22 @@ public partial class FightingManager : MonoBehaviour
         #region 战斗胜利掉落
         // Each item adds "【name】X1_" to the loot string. The list is cleared after use so loot is
         // not granted twice.
-        string dorpItems = "_";
+        string dropText = "_";
         if (isDropItems.Count > 0)
         {
             for (int i = 0; i < isDropItems.Count; i++)
             {
-                dorpItems += "【" + isDropItems[i].itemName + "】X1_";
+                dropText += "【" + isDropItems[i].itemName + "】X1_";
                 AddItemToBag(isDropItems[i]);
             }
 
             if (isFighting)
             {
-                fightingInfor.text = "<color=yellow>获得以下战利品：\n" + dorpItems + "</color>" + "\n" + fightingInfor.text;
+                fightingInfor.text = "<color=yellow>获得以下战利品：\n" + dropText + "</color>" + "\n" + fightingInfor.text;
             }
             if (isFightJy)
             {
-                fightingInforJy.text = "<color=yellow>获得以下战利品：\n" + dorpItems + "</color>" + "\n" + fightingInforJy.text;
+                fightingInforJy.text = "<color=yellow>获得以下战利品：\n" + dropText + "</color>" + "\n" + fightingInforJy.text;
             }
 
             isDropItems.Clear();
@@ -261,15 +261,15 @@ public partial class FightingManager : MonoBehaviour
 
         // ProNums[20] is a percentage bonus on experience. For example, 20 gives a factor of 1.2,
         // so 500 enemy experience becomes 600. The int cast drops any fraction.
-        float yiyu = 1 + (playerData.ProNums[20] / 100f);
-        int tempI = (int)(enemysExp * yiyu);
+        float expUp = 1 + (playerData.ProNums[20] / 100f);
+        int gotExp = (int)(enemysExp * expUp);
 
-        playerData.exp += tempI;
+        playerData.exp += gotExp;
         if (isFighting)
         {
             fightingInfor.text = "<color=red>--------敌人已经全部死亡--------</color>" + "\n" + fightingInfor.text;
             fightingInfor.text = "<color=red>------------战斗胜利------------</color>" + "\n" + fightingInfor.text;
-            fightingInfor.text = "<color=red>【" + playerData.pname + "】获得[" + tempI.ToString() + "点]历练值</color>" + "\n" + fightingInfor.text;
+            fightingInfor.text = "<color=red>【" + playerData.pname + "】获得[" + gotExp.ToString() + "点]历练值</color>" + "\n" + fightingInfor.text;
             playertext.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
             playertext.transform.GetChild(3).GetComponent<Slider>().value = playerData.exp * 1f / levelUpExp;
             // Invoke finds the method by its string name after one second, so renaming
@@ -280,7 +280,7 @@ public partial class FightingManager : MonoBehaviour
         {
             fightingInforJy.text = "<color=red>--------敌人已经全部死亡--------</color>" + "\n" + fightingInforJy.text;
             fightingInforJy.text = "<color=red>------------战斗胜利------------</color>" + "\n" + fightingInforJy.text;
-            fightingInforJy.text = "<color=red>【" + playerData.pname + "】获得[" + tempI.ToString() + "点]历练值</color>" + "\n" + fightingInforJy.text;
+            fightingInforJy.text = "<color=red>【" + playerData.pname + "】获得[" + gotExp.ToString() + "点]历练值</color>" + "\n" + fightingInforJy.text;
             playertextJy.transform.GetChild(3).GetChild(4).GetComponent<Text>().text = playerData.exp.ToString() + "/" + levelUpExp.ToString();
             playertextJy.transform.GetChild(3).GetComponent<Slider>().value = playerData.exp * 1f / levelUpExp;
             // Only one elite mode is expected to be active at a time. A win spends one of the 20
@@ -580,7 +580,7 @@ public partial class FightingManager : MonoBehaviour
                     tempS = tempS.Substring(0, i + 1);
                 }
             }
-            // Lines are prefixed with 【fightTurn】, so the newest entry is always first.
+            // Each new line, prefixed with 【fightTurn】, goes in front, so the newest entry is first.
             fightingInfor.text = "【" + (fightTurn).ToString() + "】" + s + "\n" + tempS;
         }
         if (isFightJy)
