@@ -87,7 +87,7 @@ public partial class FightingManager : MonoBehaviour {
 				kuileitextJy.transform.GetChild(2).GetComponent<Slider>().value = kuileiOn.eTime * kuileiOn.speed / length;
 			}
 			// The gauge fills when eTime * speed reaches length, so the interval is length /
-			// speed; e.g. length 600 and speed 2 give an attack every 300 seconds of fixed time.
+			// speed; e.g. length 60 and speed 2 give an attack every 30 seconds of fixed time.
 			if (kuileiOn.eTime >= length / (kuileiOn.speed)) {
 				kuileiOn.isHit = false;
 				kuileiOn.isCrt = false;

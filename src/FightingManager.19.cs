@@ -25,15 +25,15 @@ public partial class FightingManager : MonoBehaviour
                         // Each poison tick scales with the stack count and is reduced by the
                         // enemy's poison resistance percent. For example, pDamage 20, 3 stacks and
                         // noPosion 25 give floor(20*3*0.75) = 45.
-                        float atkTrue = Mathf.Floor(enemyDatas[i].pDamage * enemyDatas[i].posionL * (1 - enemyDatas[i].noPosion / 100));
-                        st = "<color=green>" + enemyDatas[i].ename + "</color>" + "  触发【中毒】失去生命：" + atkTrue.ToString();
+                        float damage = Mathf.Floor(enemyDatas[i].pDamage * enemyDatas[i].posionL * (1 - enemyDatas[i].noPosion / 100));
+                        st = "<color=green>" + enemyDatas[i].ename + "</color>" + "  触发【中毒】失去生命：" + damage.ToString();
                         ShowFightinfo(st);
                         // The hp check must come before the subtraction so a lethal tick sets hp
                         // to exactly 0 and takes the death path. hp therefore never shows a
                         // negative value.
-                        if (enemyDatas[i].hp - atkTrue > 0)
+                        if (enemyDatas[i].hp - damage > 0)
                         {
-                            enemyDatas[i].hp -= atkTrue;
+                            enemyDatas[i].hp -= damage;
                             // The hp slider takes the ratio hp/hpMax, and child 1 shows the text
                             // "hp/hpMax".
                             enemys[i].transform.GetChild(0).GetComponent<Slider>().value = enemyDatas[i].hp / enemyDatas[i].hpMax;
@@ -105,7 +105,7 @@ public partial class FightingManager : MonoBehaviour
 
                 #region 持续恢复倒计时触发
                 // Regeneration pauses while recovery is blocked. The timer keeps its progress
-                // during the pause and fires as soon as the block lifts.
+                // during the pause and resumes when the block lifts.
                 if (enemyDatas[i].recover > 0 && enemyDatas[i].hp > 0 && enemyDatas[i].isNoRecover == false)
                 {
                     enemyDatas[i].recoverT += Time.fixedDeltaTime;
@@ -790,7 +790,7 @@ public partial class FightingManager : MonoBehaviour
                             else
                             {
                                 // At 0 hp or below, the hero's bars are zeroed and the battle is
-                                // lost. The enemy loop stops below once hp is under 0.
+                                // lost. The enemy loop stops below once hp is 0 or below.
                                 if (isFighting == true)
                                 {
                                     playertext.transform.GetChild(0).GetComponent<Slider>().value = 0;

@@ -209,16 +209,16 @@ public partial class FightingManager : MonoBehaviour
     /// </summary>
     int IndexOfKuileiOn()//返回-1 表示未上阵
     {
-        int a = -1;
+        int index = -1;
         for (int i = 0; i < playerData.isOn.Count; i++)
         {
             if (playerData.isOn[i] == 1 || playerData.isOn[i] == 2)
             {
-                a = i;
+                index = i;
                 break;
             }
         }
-        return a;
+        return index;
     }
     public void ShowKuileis()
     {
@@ -231,9 +231,8 @@ public partial class FightingManager : MonoBehaviour
                 Destroy(kuileis.transform.GetChild(i).gameObject);
             }
         }
-        int count = playerData.levelsKl.Count;
         // The count label is updated from levelsKl, which holds one entry per owned puppet.
-        kuileis.transform.parent.parent.parent.GetChild(2).GetChild(0).GetComponent<Text>().text = "拥有傀儡数量：" + count;
+        kuileis.transform.parent.parent.parent.GetChild(2).GetChild(0).GetComponent<Text>().text = "拥有傀儡数量：" + playerData.levelsKl.Count;
         for (int i = 0; i < playerData.levelsKl.Count; i++)
         {
             EnemyData kuilei = CreatKuileiData(playerData.levelsKl[i], playerData.kindsKl[i]);
@@ -374,45 +373,45 @@ public partial class FightingManager : MonoBehaviour
     }
     public void UseKuilei()//使用傀儡 同时只有一个显示在按钮上，有一个上阵名额
     {
-        // nn stays -1 when the click came from none of the four buttons. Nothing changes then, but
+        // klIndex stays -1 when the click came from none of the four buttons. Nothing changes then, but
         // the list is still redrawn.
-        int nn = -1;
-        int kind = -1;//1 上阵前排 2上阵后排 3下阵 4丢弃
+        int klIndex = -1;
+        int action = -1;//1 上阵前排 2上阵后排 3下阵 4丢弃
         // Child index i equals the puppet's list index, because ShowKuileis creates one child per
         // list entry in list order.
         for (int i = 0; i < kuileis.transform.childCount; i++)
         {
             if (EventSystem.current.currentSelectedGameObject == kuileis.transform.GetChild(i).GetChild(3).gameObject)
             {
-                nn = i;
-                kind = 1;
+                klIndex = i;
+                action = 1;
                 break;
             }
             if (EventSystem.current.currentSelectedGameObject == kuileis.transform.GetChild(i).GetChild(4).gameObject)
             {
-                nn = i;
-                kind = 2;
+                klIndex = i;
+                action = 2;
                 break;
             }
             if (EventSystem.current.currentSelectedGameObject == kuileis.transform.GetChild(i).GetChild(5).gameObject)
             {
-                nn = i;
-                kind = 3;
+                klIndex = i;
+                action = 3;
                 break;
             }
             if (EventSystem.current.currentSelectedGameObject == kuileis.transform.GetChild(i).GetChild(7).GetChild(1).gameObject)
             {
-                nn = i;
-                kind = 4;
+                klIndex = i;
+                action = 4;
                 break;
             }
         }
-        if (nn != -1)
+        if (klIndex != -1)
         {
-            if (kind == 1)
+            if (action == 1)
             {
                 //先判断是否还未上阵
-                if (playerData.isOn[nn] != 1)
+                if (playerData.isOn[klIndex] != 1)
                 {
                     // Clearing every entry first keeps at most one puppet fielded, which
                     // IndexOfKuileiOn relies on when it returns the first match.
@@ -420,7 +419,7 @@ public partial class FightingManager : MonoBehaviour
                     {
                         playerData.isOn[i] = 0;
                     }
-                    playerData.isOn[nn] = 1;
+                    playerData.isOn[klIndex] = 1;
                     smallMessage.transform.GetChild(0).GetComponent<Text>().text = "上阵成功！";
                     smallMessage.SetActive(true);
                 }
@@ -430,9 +429,9 @@ public partial class FightingManager : MonoBehaviour
                     smallMessage.SetActive(true);
                 }
             }
-            else if (kind == 2)
+            else if (action == 2)
             {
-                if (playerData.isOn[nn] != 2)
+                if (playerData.isOn[klIndex] != 2)
                 {
                     // Same single-slot rule as the front row: moving a puppet to the back row
                     // unfields any other puppet.
@@ -440,7 +439,7 @@ public partial class FightingManager : MonoBehaviour
                     {
                         playerData.isOn[i] = 0;
                     }
-                    playerData.isOn[nn] = 2;
+                    playerData.isOn[klIndex] = 2;
                     smallMessage.transform.GetChild(0).GetComponent<Text>().text = "上阵成功！";
                     smallMessage.SetActive(true);
                 }
@@ -450,13 +449,13 @@ public partial class FightingManager : MonoBehaviour
                     smallMessage.SetActive(true);
                 }
             }
-            else if (kind == 3)
+            else if (action == 3)
             {
                 // Withdrawing works from either row, 1 or 2. It fails only when the puppet is
                 // already at 0.
-                if (playerData.isOn[nn] != 0)
+                if (playerData.isOn[klIndex] != 0)
                 {
-                    playerData.isOn[nn] = 0;
+                    playerData.isOn[klIndex] = 0;
                     smallMessage.transform.GetChild(0).GetComponent<Text>().text = "下阵成功！";
                     smallMessage.SetActive(true);
                 }
@@ -466,9 +465,9 @@ public partial class FightingManager : MonoBehaviour
                     smallMessage.SetActive(true);
                 }
             }
-            else if (kind == 4)
+            else if (action == 4)
             {
-                if (playerData.isOn[nn] != 0)
+                if (playerData.isOn[klIndex] != 0)
                 {
                     smallMessage.transform.GetChild(0).GetComponent<Text>().text = "该傀儡上阵中，无法丢弃！";
                     smallMessage.SetActive(true);
@@ -478,10 +477,10 @@ public partial class FightingManager : MonoBehaviour
                     // All three parallel lists lose the same index together so the remaining
                     // puppets stay aligned. Only an unfielded puppet reaches here, but one before
                     // the fielded puppet shifts its index, so onIndex follows it.
-                    playerData.kindsKl.RemoveAt(nn);
-                    playerData.levelsKl.RemoveAt(nn);
-                    playerData.isOn.RemoveAt(nn);
-                    if (nn < onIndex) onIndex--;
+                    playerData.kindsKl.RemoveAt(klIndex);
+                    playerData.levelsKl.RemoveAt(klIndex);
+                    playerData.isOn.RemoveAt(klIndex);
+                    if (klIndex < onIndex) onIndex--;
                     smallMessage.transform.GetChild(0).GetComponent<Text>().text = "该傀儡已经丢弃！\n再也无法找回！";
                     smallMessage.SetActive(true);
                 }
