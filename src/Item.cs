@@ -47,101 +47,101 @@ public class Item : ScriptableObject
     //装备种类匹配属性种类
     public int ItemProKind()
     {
-        // Any kind outside 0-5 leaves this at 0, which is the life stat code, not an "unset"
+        // Any kind outside 0-5 leaves this at 0, which is the speed stat code, not an "unset"
         // marker.
-        int i = 0; //记录转换后的数值
+        int proKind = 0; //记录转换后的数值
         switch (itemKind)
         {
-            // The mapped codes do not follow the comments beside each case: kind 0 gives 2 and
-            // kind 1 gives 1, so read the returned number, not the comment.
+            // The codes index proNames (2 攻击, 1 生命, 3 防御, 5 暴击率, 14 生命恢复); for kinds 1, 4
+            // and 5 they differ from the comment beside the case, so read the returned number.
             case (0): //武器-攻击力
-                i = 2; break;
+                proKind = 2; break;
             case (1): //头盔-防御力
-                i = 1; break;
+                proKind = 1; break;
             case (2): //铠甲-防御力
-                i = 3; break;
+                proKind = 3; break;
             case (3): //鞋子-防御力
-                i = 3; break;
+                proKind = 3; break;
             case (4): //饰品-暴击伤害
-                i = 5; break;
+                proKind = 5; break;
             case (5): //丹药-气血吸收
-                i = 14; break;
+                proKind = 14; break;
         }
-        return i;
+        return proKind;
     }
 
     //装备品质规定
-    public string ItemGrade(int t)
+    public string ItemGrade(int grade)
     {
         // Grades outside 0-4 return an empty string, so callers showing it get blank text.
-        string i="";
-        switch (t)
+        string gradeName="";
+        switch (grade)
         {
             case (0):
-                i = "普通"; break;
+                gradeName = "普通"; break;
             case (1):
-                i = "精致"; break;
+                gradeName = "精致"; break;
             case (2):
-                i = "卓越"; break;
+                gradeName = "卓越"; break;
             case (3):
-                i = "完美"; break;
+                gradeName = "完美"; break;
             case (4):
-                i = "史诗"; break;
+                gradeName = "史诗"; break;
         }
-        return i;
+        return gradeName;
     }
 
     //物品种类(展示) //BagMgr，ItemList
     public string ItemKind()
     {
         // Kinds outside 0-8 return a single space rather than an empty string.
-        string i = " ";
+        string kindName = " ";
         switch (itemKind)
         {
             case (0):
-                i = "武器"; break;
+                kindName = "武器"; break;
             case (1):
-                i = "头盔"; break;
+                kindName = "头盔"; break;
             case (2):
-                i = "铠甲"; break;
+                kindName = "铠甲"; break;
             case (3):
-                i = "鞋子"; break;
+                kindName = "鞋子"; break;
             case (4):
-                i = "饰品"; break;
+                kindName = "饰品"; break;
             case (5):
-                i = "丹药"; break;
+                kindName = "丹药"; break;
             case (6):
-                i = "宝物"; break;
+                kindName = "宝物"; break;
             case (7):
-                i = "材料"; break;
+                kindName = "材料"; break;
             case (8):
-                i = "消耗品"; break;
+                kindName = "消耗品"; break;
         }
-        return i;
+        return kindName;
     }
 
     /// <summary>
     /// Element code 0 means none; 1-5 are the five elements, and anything else returns a single
     /// space.
     /// </summary>
-    public string ItemWuxing(int t)
+    public string ItemWuxing(int wuxing)
     {
-        string i = " ";
-        switch (t)
+        string wuxingName = " ";
+        switch (wuxing)
         {
             case (0):
-                i = "无"; break;
+                wuxingName = "无"; break;
             case (1):
-                i = "金"; break;
+                wuxingName = "金"; break;
             case (2):
-                i = "木"; break;
+                wuxingName = "木"; break;
             case (3):
-                i = "水"; break;
+                wuxingName = "水"; break;
             case (4):
-                i = "火"; break;
+                wuxingName = "火"; break;
             case (5):
-                i = "土"; break;
+                wuxingName = "土"; break;
         }
-        return i;
+        return wuxingName;
     }
 }

@@ -13,8 +13,7 @@ public class OfflineMgr : MonoBehaviour
         {
             // ToBinary keeps the DateTime kind, so FromBinary below restores the same value from
             // the stored string.
-            string cache = UnbiasedTime.Ins.Now().ToBinary().ToString();
-            PlayerPrefs.SetString("lastOffline", cache);
+            PlayerPrefs.SetString("lastOffline", UnbiasedTime.Ins.Now().ToBinary().ToString());
         }
     }
 
@@ -28,9 +27,9 @@ public class OfflineMgr : MonoBehaviour
     {
         // With no stored key the default is now, so a first run yields no offline time; a
         // non-numeric string throws FormatException.
-        long tmp = Convert.ToInt64(PlayerPrefs.GetString("lastOffline", UnbiasedTime.Ins.Now().ToBinary().ToString()));
+        long offlineBinary = Convert.ToInt64(PlayerPrefs.GetString("lastOffline", UnbiasedTime.Ins.Now().ToBinary().ToString()));
 
-        var offlineTime = DateTime.FromBinary(tmp);
+        var offlineTime = DateTime.FromBinary(offlineBinary);
 
         var now = UnbiasedTime.Ins.Now();  //当前时间 
 

@@ -52,7 +52,7 @@ public class PlayerData
     /// </summary>
     public long leaveTimeSecond; //离线时间
     /// <summary>
-    /// Kept index-aligned with getGifts; both start empty for a new hero.
+    /// Times of the last 40 game entries, oldest first; starts empty for a new hero.
     /// </summary>
     public List<long> getinTimes; //获取邮件的时间
     public List<bool> getGifts; //领取邮件附件与否
@@ -104,7 +104,7 @@ public class PlayerData
     //属性序号列表
     public List<int> ProKinds;
     /// <summary>
-    /// Pairs with ProKinds by index, so add and remove both lists together.
+    /// The 26 combined stat values, indexed by stat code (proNames order); ProKinds is never filled.
     /// </summary>
     public List<float> ProNums;
 

@@ -112,8 +112,8 @@ public class SaveManager : MonoBehaviour
 
         //6.关卡系统记录
         playerData.passIt = new List<bool>();
-        // Twenty-one stages, all locked at start; stage checks index this list, so it must keep
-        // that length.
+        // Twenty-one sect-master gift flags, none given at start; the sect panels index this list,
+        // so it must keep that length.
         for (int x = 0; x < 21; x++) { playerData.passIt.Add(false); }
 
         //7.地图系统记录

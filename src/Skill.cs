@@ -474,7 +474,7 @@ public class Skill : ScriptableObject {
 			break;
 		case 9:
 			// Crafting success bonus grows linearly, for example level 20 gives 0.1 * 20 = 2.
-			dazaoRateUp = 0.1f * (float)level;
+			dazaoRateUp = 0.1f * level;
 			infor = "此乃莫愁神匠门心法，可以提升打造成功率，\n境界减少打造消耗材料数量。";
 			skillName = "《乱劈风之锤》之卷一";
 			menpai = "莫愁神匠门";
@@ -511,7 +511,7 @@ public class Skill : ScriptableObject {
 			}
 			break;
 		case 10:
-			dazaoRateUp = 0.2f * (float)level;
+			dazaoRateUp = 0.2f * level;
 			infor = "此乃莫愁神匠门心法，可以提升打造成功率，\n境界减少打造消耗材料数量。";
 			skillName = "《乱劈风之锤》之卷二";
 			menpai = "莫愁神匠门";
@@ -544,7 +544,7 @@ public class Skill : ScriptableObject {
 			}
 			break;
 		case 11:
-			dazaoRateUp = 0.3f * (float)level;
+			dazaoRateUp = 0.3f * level;
 			infor = "此乃莫愁神匠门心法，可以提升打造成功率，\n境界减少打造消耗材料数量。";
 			skillName = "《乱劈风之锤》之卷三";
 			menpai = "莫愁神匠门";
@@ -2287,7 +2287,7 @@ public class Skill : ScriptableObject {
 				skillProKinds.Add(17);
 				skillProNums.Add (level*0.1f + 1);
 			} else if (bigLevel == "入门") {
-				skillProNums.Add ((float)level);
+				skillProNums.Add (level);
 				skillProKinds.Add (16);
 				skillProKinds.Add(17);
 				skillProNums.Add (level*0.1f);
