@@ -320,7 +320,7 @@ public partial class FightingManager : MonoBehaviour
             equipsShow.transform.parent.GetChild(5).GetChild(0).GetComponent<Text>().text = "<size=43><color=green>加入门派才能获得门派宝物。\n赶紧找个心仪的门派加入吧！\n\n【离开门派，宝物自动收回】</color></size>"
             ;
         }
-    }//获取樨本属性
+    }//获取基本属性
     public void PlayerJcPro()
     {
         // The order of Add calls fixes each property's index, 0 to 25. For example, 2 is atk, 8 is
@@ -354,7 +354,7 @@ public partial class FightingManager : MonoBehaviour
         proNumsOfPlayerJc.Add(playerData.noPosion);
         proNumsOfPlayerJc.Add(playerData.noFanTan);
         proNumsOfPlayerJc.Add(playerData.noRecoverRate);
-    }//初始化樨本属性
+    }//初始化基本属性
     /// <summary>
     /// Sums the property bonuses of every skill in use into 26 slots. It also picks the pdRate from
     /// the first attack skill in use.
